@@ -1,0 +1,66 @@
+/*
+ * Records bank statement lines at head office and checks whether a matching line is already
+ * stored, so a caller can test with IsInBankStatement before calling InsertBankStatement. Each
+ * call opens and disposes its own FINDataContext. DebitMapping is a plain holder that links a
+ * dealer, a lay-by and a statement line to a payment.
+ */
+using System;
+using System.Linq;
+
+namespace FinDataLib
+{
+    public static class clsBankstatement
+    {
+        public static bool IsInBankStatement(string TransID, double Credit, double Debit, DateTime TransactionDate, string TransDesc)
+        {
+            using (var context = new FINDataContext())
+            {
+                // A line counts as present when credit, debit and description match and the
+                // transaction falls on the same calendar day; the time of day is ignored.
+                return (context.BankStatements.Any(x => x.Credit == Credit && x.Debit == Debit && x.TransactionDate.Date == TransactionDate.Date && x.TransactionDescription == TransDesc));
+            }
+
+        }
+
+        public static void InsertBankStatement(BankStatement BS)
+        {
+            using (var context = new FINDataContext())
+            {
+                try
+                {
+                 DevExpress.Data.CurrencyDataController.DisableThreadingProblemsDetection = true;
+                  BankStatement  BankStatement = new BankStatement();
+
+                    BankStatement = BS;
+
+                    context.BankStatements.InsertOnSubmit(BankStatement);
+                    context.SubmitChanges();
+                }
+                catch (Exception)
+                {
+
+                    // Any failure during the insert ends the method quietly, so the caller gets no
+                    // signal whether the line was stored.
+                    return;
+                }
+
+
+            }
+
+            return;
+
+        }
+
+        public class DebitMapping
+        {
+            public int DealerID { get; set; }
+            public int LayByID { get; set; }
+            public int MappingID { get; set; }
+            public int BankStatementID { get; set; }
+            public string LBNumber { get; set; }
+            public DateTime PaymentDate { get; set; }
+            public double Amount { get; set; }
+        }
+    }
+
+}
