@@ -1,6 +1,6 @@
 /*
- * Holds the web service endpoint URLs as static strings. All four share one host and port and
- * differ only in the last API path segment.
+ * Holds the web service endpoint URLs as static strings. All four share one host and port, read
+ * from the LayByServiceURL setting, and differ only in the last API path segment.
  */
 using System;
 
@@ -13,9 +13,13 @@ namespace FinAdmin
             
         }
 
-        public static String AgreementURL = "http://203.0.113.10:8081/api/agreement/";
-        public static String TransactionsURL = "http://203.0.113.10:8081/api/transactions/";
-        public static String SettlementsURL = "http://203.0.113.10:8081/api/settlements/";
-        public static String DealersURL = "http://203.0.113.10:8081/api/dealers/";
+        // The service root comes from the LayByServiceURL setting; the literal address is used only
+        // when no setting is given.
+        private static String ServiceURL = System.Configuration.ConfigurationManager.AppSettings["LayByServiceURL"] ?? "http://203.0.113.10:8081/api/";
+
+        public static String AgreementURL = ServiceURL + "agreement/";
+        public static String TransactionsURL = ServiceURL + "transactions/";
+        public static String SettlementsURL = ServiceURL + "settlements/";
+        public static String DealersURL = ServiceURL + "dealers/";
     }
 }

@@ -8,7 +8,7 @@
  * null-check every result.
  */
 using Newtonsoft.Json;
-using RestClasses;
+using static FinAdmin.RestClasses;
 using System;
 using FinAdmin;
 using System.Net.Http.Headers;

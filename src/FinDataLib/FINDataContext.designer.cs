@@ -626,7 +626,7 @@ namespace FinDataLib
 		private static System.Data.Linq.Mapping.MappingSource mappingSource = new AttributeMappingSource();
 
 		public FINDataContext() : 
-				base(global::FinDataLib.DbConnections.EllaZo, mappingSource)
+				base(global::FinDataLib.DbConnections.PFLayBy, mappingSource)
 		{
 		}
 		

@@ -477,7 +477,7 @@ namespace FinDataLib
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_WelmeViaPayable", DbType="Money NOT NULL")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_WelmeViaPayable", Name="WMMoolahPayable", DbType="Money NOT NULL")]
 		public decimal WelmeViaPayable
 		{
 			get
@@ -495,7 +495,7 @@ namespace FinDataLib
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_WelmeViaPaid", DbType="Bit NOT NULL")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_WelmeViaPaid", Name="WMMoolahPaid", DbType="Bit NOT NULL")]
 		public bool WelmeViaPaid
 		{
 			get
@@ -513,7 +513,7 @@ namespace FinDataLib
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_WelmeViaPaymentDate", DbType="Date NOT NULL")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_WelmeViaPaymentDate", Name="WMMoolahPaymentDate", DbType="Date NOT NULL")]
 		public System.DateTime WelmeViaPaymentDate
 		{
 			get
@@ -531,7 +531,7 @@ namespace FinDataLib
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_WelmeViaPaymentRef", DbType="NVarChar(50) NOT NULL", CanBeNull=false)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_WelmeViaPaymentRef", Name="WMMoolahPaymentRef", DbType="NVarChar(50) NOT NULL", CanBeNull=false)]
 		public string WelmeViaPaymentRef
 		{
 			get
@@ -549,7 +549,7 @@ namespace FinDataLib
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_WelmeViaPaymentMethod", DbType="NVarChar(50) NOT NULL", CanBeNull=false)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_WelmeViaPaymentMethod", Name="WMMoolahPaymentMethod", DbType="NVarChar(50) NOT NULL", CanBeNull=false)]
 		public string WelmeViaPaymentMethod
 		{
 			get

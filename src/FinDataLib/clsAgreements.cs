@@ -14,7 +14,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using FinAdmin.RestClasses;
+using static FinAdmin.RestClasses;
 using DevExpress.Data;
 
 namespace FinDataLib
@@ -817,7 +817,7 @@ namespace FinDataLib
         /// <summary>
         /// Gets a list of agreements given as filter, can be used to pull single agreements by simply matching the layid, or pulling multiple records in the refresh list
         /// </summary>
-        static List<FinAdmin.RestClasses.AgreementLookupList> GetAlist(int StatusFilter, bool AllBranchFilter, int DealerId, CTerms Terms, PaymentMethod PaymentMethod, int LastLayById)
+        public static List<FinAdmin.RestClasses.AgreementLookupList> GetAlist(int StatusFilter, bool AllBranchFilter, int DealerId, CTerms Terms, PaymentMethod PaymentMethod, int LastLayById)
         {
             // Works like GetTAgreementLookup, but also filters on payment method and agreement ID
             // and fills every property of the FinAdmin.RestClasses lookup type.

@@ -228,16 +228,16 @@ namespace FinDataLib
             int Mdiff = startMonth;
             DateTime curD = FirstPeriod;
 
-            for (int i = 0; i < 12; i++)
+            for (int i = 0; i < 4; i++)
             {
-                if ((Mdiff + i) > 12)
+                if ((Mdiff + 3 * i) > 12)
                 {
-                    P[i] = GetMonthName(Mdiff + (i - 12), true) + " " + System.Convert.ToString(curD.AddMonths(i).Year).Substring(2, 2);
+                    P[i] = GetMonthName(Mdiff + (3 * i - 12), true) + " " + System.Convert.ToString(curD.AddMonths(3 * i).Year).Substring(2, 2);
 
                 }
                 else
                 {
-                    P[i] = GetMonthName(Mdiff + i, true) + " " + System.Convert.ToString(curD.AddMonths(i).Year).Substring(2, 2);
+                    P[i] = GetMonthName(Mdiff + 3 * i, true) + " " + System.Convert.ToString(curD.AddMonths(3 * i).Year).Substring(2, 2);
                 }
             }
 

@@ -12,8 +12,6 @@ using System.Linq;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using FinDataLib;
-using static FinDataLib.clsCustomerFinancial;
-using static FinDataLib.clsLayBy;
 using static FinDataLib.clsEnums;
 
 namespace FinDataLib

@@ -85,14 +85,14 @@ namespace FinDataLib
             using (FINDataContext dc = new FINDataContext())
             {
                 // Starts from PredicateBuilder.True and narrows it with And, so only agreements in
-                // the Delivered status are ever considered.
+                // the Active status are ever considered.
                 var expressionD = PredicateBuilder.True<LayByAgreement>();
-                expressionD = expressionD.And(I => I.LayByStatusId == (int)clsAgreements.AgreementStatus.Delivered);
+                expressionD = expressionD.And(I => I.LayByStatusId == (int)clsAgreements.AgreementStatus.Active);
                 switch (PaymentMethod)
                 {
                     case clsAgreements.PaymentMethod.DebitOrder:
                         // InstalmentMethod 0 marks debit-order agreements and 1 bank-transfer
-                        // ones; the other payment methods keep every delivered agreement whatever
+                        // ones; the other payment methods keep every active agreement whatever
                         // its method.
                         expressionD = expressionD.And(I => I.InstalmentMethod == 0);
                         break;

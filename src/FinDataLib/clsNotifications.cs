@@ -38,7 +38,7 @@ namespace FinDataLib
                 {
                     item.processed = true;
 
-                    FinAdmin.Notification Notification = new FinAdmin.Notification();
+                    Notification Notification = new Notification();
                     Notification.Amount = 0;
                     Notification.Attended = false;
                     Notification.AttendedBy = "NA";

@@ -16,9 +16,9 @@ namespace FinDataLib
             using (FINDataContext db = new FINDataContext())
             {
 
-                foreach (var item in db.LayByAgreements.Where(x => x.LayByStatusId == 7 && x.InstalmentMethod == (int)clsLayouts.InstalmentMethod.BankTransfer && x.FirstInstallmentDate <= DueDate && x.FinalInstallmentDate >= DueDate).ToList())
+                foreach (var item in db.LayByAgreements.Where(x => x.LayByStatusId == 7 && x.InstalmentMethod == (int)clsAgreements.PaymentMethod.BankTransfer && x.FirstInstallmentDate <= DueDate && x.FinalInstallmentDate >= DueDate).ToList())
                 {
-
+                    BankTransfers.Add(new BankTransferMailItem { LayById = item.LayById, AgreementNumber = item.AgreementNumber, DealerName = clsDealers.GetDealerName(item.DealerId), EFTDate = DueDate, InstAmount = (double)item.InstalmentAmount });
                 }
             }
 

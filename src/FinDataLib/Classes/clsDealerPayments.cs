@@ -8,8 +8,7 @@
  * RemoveDealerPayment only act when the agreement already has a "Lay-by Agreement" dealer journal.
  */
 using FinAdmin;
-using FinAdmin.AppForms;
-using FinAdmin.RestClasses;
+using static FinAdmin.RestClasses;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -15,7 +15,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 
 using FinAdmin;
-using FinAdmin.RestClasses;
+using static FinAdmin.RestClasses;
 using Newtonsoft.Json;
 using DevExpress.XtraEditors;
 
