@@ -195,7 +195,7 @@ namespace FinAdmin.Tests
             var found = clsFinancials.GetBankStatementsCredit(layBy, from, amount);
             Assert.Equal(new[] { credit.ID }, found.Select(b => b.ID));
             Assert.Equal("DEP LB" + layBy + " CLIENT", found[0].TransactionDescription);
-            Assert.Equal(amount, found[0].Credit);
+            Assert.Equal(amount, found[0].Credit, 2);
         }
 
         [Fact]

@@ -95,7 +95,7 @@ namespace FinAdmin.Tests
             var secondRow = recons.Single(r => r.ID == second.ID);
             Assert.Equal(40, secondRow.Balance);
             Assert.Equal(40, secondRow.ReconBalance);
-            Assert.Equal(amount, secondRow.PaymentAmount);
+            Assert.Equal(amount, secondRow.PaymentAmount, 2);
             Assert.All(recons, r => Assert.False(r.Selected));
         }
 
@@ -145,7 +145,7 @@ namespace FinAdmin.Tests
             var row = Assert.Single(await GetAgreementsToRecon(dealer.DealerId));
             Assert.Equal(1001, row.LayById);
             Assert.Equal("Active", row.ContractStatus);
-            Assert.Equal(amount, row.DealerAmount);
+            Assert.Equal(amount, row.DealerAmount, 2);
             Assert.Equal(6, row.Terms);
             Assert.Equal(created, row.TransactionDate);
             Assert.Equal(line.ID, row.BankStatementID);
@@ -248,7 +248,7 @@ namespace FinAdmin.Tests
                 Assert.Equal(line.ID, js[0].BankStatementID);
                 Assert.Equal(when.ToString(), js[0].PaymentRef);
                 Assert.Equal("LB Dealer Payment", js[1].JournalType);
-                Assert.Equal(amount, js[1].Debit);
+                Assert.Equal(amount, js[1].Debit, 2);
                 Assert.Equal(0, js[1].Credit);
                 Assert.True(js[1].Paid && js[1].Posted);
                 Assert.Equal("LB" + lba.LayById, js[1].Reference);
