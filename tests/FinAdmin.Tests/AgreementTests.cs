@@ -9,11 +9,6 @@ namespace FinAdmin.Tests
 {
     public class AgreementTests
     {
-        private static readonly Random Rnd = new Random();
-
-        // Dealer and lay-by ids far above the identities the tables hand out.
-        internal static int NewId() { lock (Rnd) return Rnd.Next(100000000, int.MaxValue); }
-
         private static LayByAgreement Agreement(int dealer, int status = 7, int terms = 6, int method = 0, int client = 0, string comments = "")
         {
             return TestData.Insert(new LayByAgreement { DealerId = dealer, AgreementNumber = TestData.Unique("AG"), LayByStatusId = status, Terms = terms, InstalmentMethod = method, ClientUserID = client, Comments = comments });
@@ -34,11 +29,11 @@ namespace FinAdmin.Tests
         public void TAgreementLookup_StatusBranchAndTermFilters()
         {
             var c = Client();
-            int d = NewId();
+            int d = TestData.Key();
             var a = Agreement(d, 7, 6, client: c.ClientUserID);
             var b = Agreement(d, 7, 12);
             var e = Agreement(d, 3, 6);
-            var elsewhere = Agreement(NewId(), 13, 3);
+            var elsewhere = Agreement(TestData.Key(), 13, 3);
 
             var one = GetTAgreementLookup(7, false, d, CTerms.M6).Single();
             Assert.Equal(new object[] { d, a.AgreementNumber, c.LastName + ", Ann", c.IdNumber, c.CellPhone, 0, 0 },
@@ -54,7 +49,7 @@ namespace FinAdmin.Tests
         public void RefreshLookupListFromServer_FillsEveryField()
         {
             var c = Client();
-            var a = Agreement(NewId(), 11, 12, 3, c.ClientUserID);
+            var a = Agreement(TestData.Key(), 11, 12, 3, c.ClientUserID);
 
             var got = RefreshLookupListFromServer().Single(x => x.LayById == a.LayById);
             Assert.Equal(new object[] { a.DealerId, a.AgreementNumber, c.LastName + ", Ann", c.IdNumber, c.CellPhone, 11, 3, 12 },
@@ -65,7 +60,7 @@ namespace FinAdmin.Tests
         public void GetAlist_PaymentMethodAndSingleAgreementFilters()
         {
             var c = Client();
-            int d = NewId();
+            int d = TestData.Key();
             var a = Agreement(d, 7, 6, (int)PaymentMethod.DealerPay, c.ClientUserID);
             var b = Agreement(d, 7, 6, (int)PaymentMethod.BankTransfer);
 
@@ -81,7 +76,7 @@ namespace FinAdmin.Tests
         [Fact]
         public void UpdateAgreementStatus_ClosesTheMatchingNotification()
         {
-            int lay = NewId();
+            int lay = TestData.Key();
             Func<int, Notification> open = type => TestData.Insert(new Notification { LayByID = lay, NotificationType = type, AttendedBy = "NA", CreatedBy = "h4" });
             open((int)NotificationTypes.NewLayBy);
             open((int)NotificationTypes.NewLayBy);
@@ -109,7 +104,7 @@ namespace FinAdmin.Tests
         [Fact]
         public void UpdateAgreementAllowPreRelease_SetsFlagNoteAndNotification()
         {
-            var a = Agreement(NewId(), comments: "Earlier" + Environment.NewLine);
+            var a = Agreement(TestData.Key(), comments: "Earlier" + Environment.NewLine);
 
             UpdateAgreementAllowPreRelease(a.LayById, a.DealerId, "h4clerk");
 
@@ -128,7 +123,7 @@ namespace FinAdmin.Tests
         public void Notes_ContractNoteReadsFreshAgreementNoteUsesTheObject()
         {
             string nl = Environment.NewLine, today = DateTime.Now.ToShortDateString();
-            var a = Agreement(NewId(), comments: "First" + nl);
+            var a = Agreement(TestData.Key(), comments: "First" + nl);
 
             AddContractNote(a.LayById, "Two", "bob");
             Assert.Equal("First" + nl + "BOB : " + today + " : Two" + nl, Stored(a.LayById).Comments);
@@ -183,7 +178,7 @@ namespace FinAdmin.Tests
         [Fact]
         public void SingleValueLookups_KnownAndUnknownAgreements()
         {
-            int d = NewId();
+            int d = TestData.Key();
             var a = TestData.Insert(new LayByAgreement { DealerId = d, AgreementNumber = TestData.Unique("AG"), InvoiceNumber = "INV1", DealerPaymentRef = "PR7", LayByStatusId = (int)AgreementStatus.Cancelled, DealerAmountPaid = true });
             var b = Agreement(d);
             TestData.Insert(new DealerJournal { LayByID = a.LayById, JournalType = "Bonus", BankStatementID = 5 },
@@ -201,7 +196,7 @@ namespace FinAdmin.Tests
         [Fact]
         public void UpdateBonusAmount_RewritesDiscountAndMoolahFromBonusreduction2()
         {
-            var a = Agreement(NewId());
+            var a = Agreement(TestData.Key());
             using (var db = new FINDataContext())
             {
                 // Bonusreduction2 has no key, so LINQ to SQL can't insert it; its LayById is an identity.
@@ -217,7 +212,7 @@ namespace FinAdmin.Tests
         [Fact]
         public void AnyNotifications_TurnsMicroCreditRepliesIntoNotifications()
         {
-            var a = Agreement(NewId());
+            var a = Agreement(TestData.Key());
             var reply = TestData.Insert(new NextReply { response_type = "555", loan_ref_no = a.AgreementNumber, user_id = "h4bot" });
             var other = TestData.Insert(new NextReply { response_type = "556", loan_ref_no = a.AgreementNumber, user_id = "h4bot" });
             var stray = TestData.Insert(new NextReply { response_type = "555", loan_ref_no = TestData.Unique("AG"), user_id = "h4bot" });

@@ -16,7 +16,7 @@ namespace FinAdmin.Tests
         [Fact]
         public void LoadFilteredBankStatement_AccountDatesAndFilterOptions()
         {
-            int account = AgreementTests.NewId();
+            int account = TestData.Key();
             var from = new DateTime(1990, 1, 1).AddDays(account % 5000);
             var to = from.AddDays(2);
             TestData.Insert(Line(account, "T2", from.AddHours(9), 100, 0), Line(account, "T1", to, 0, 50),

@@ -32,7 +32,7 @@ namespace FinAdmin.Tests
                 Assert.Equal(new[] { 100.0, 70.0, 90.0 }, js.Select(j => j.AccBalance));
                 Assert.Equal(20.004, js[2].Credit);   // the negative credit is stored made positive
             }
-            Assert.Null(clsDealers.GetDealerInfo(FinRows.Key()));
+            Assert.Null(clsDealers.GetDealerInfo(TestData.Key()));
         }
 
         [Fact]
@@ -43,7 +43,7 @@ namespace FinAdmin.Tests
             Assert.Equal(dealer.Email, clsDealers.GetDealerEmail(dealer.DealerId));
             Assert.Equal(dealer.DealerPFLBDebtorCode, clsDealers.GetDealerDebtorsNumber(dealer.DealerId));
             Assert.Equal(dealer.DealerPFLBCreditorCode, clsDealers.GetDealerCreditorNumber(dealer.DealerId));
-            int unknown = FinRows.Key();
+            int unknown = TestData.Key();
             Assert.Null(clsDealers.GetDealerName(unknown));
             Assert.Null(clsDealers.GetDealerEmail(unknown));
             Assert.Null(clsDealers.GetDealerDebtorsNumber(unknown));
@@ -53,10 +53,10 @@ namespace FinAdmin.Tests
         [Fact]
         public void DealerJournalReportCarriesTheAgreementStatus()
         {
-            int dealer = FinRows.Key();
+            int dealer = TestData.Key();
             var lba = FinRows.Agreement(dealer, (int)clsAgreements.AgreementStatus.AwaitingDebitOrderLoad);
             var journal = FinRows.Journal(dealer, "Lay-by Agreement", j => { j.LayByID = lba.LayById; j.JournalDate = new DateTime(2023, 8, 1); j.Reference = "R1"; j.Credit = 55; j.Debit = 5; j.AccBalance = 50; j.Paid = true; j.PaymentRef = "P1"; j.ByUser = "u1"; });
-            var orphan = FinRows.Journal(dealer, "Lay-by Bonus", j => j.LayByID = FinRows.Key());
+            var orphan = FinRows.Journal(dealer, "Lay-by Bonus", j => j.LayByID = TestData.Key());
 
             var rows = clsDealers.GetDealerJournalReport(new List<DealerJournal> { journal, orphan });
             Assert.Equal(new[] { "Awaiting Debit Order Load", "New" }, rows.Select(r => r.Status));

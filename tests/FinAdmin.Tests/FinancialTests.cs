@@ -17,9 +17,6 @@ namespace FinAdmin.Tests
     {
         static readonly Random Rnd = new Random();
 
-        /// <summary>An id far above any IDENTITY value, for keys that need no row of their own.</summary>
-        public static int Key() { lock (Rnd) return Rnd.Next(100000000, 2000000000); }
-
         /// <summary>An amount with cents no other row is likely to share.</summary>
         public static double Amount() { lock (Rnd) return 1000 + Rnd.Next(0, 9000000) / 100.0; }
 
@@ -128,14 +125,14 @@ namespace FinAdmin.Tests
         [Fact]
         public void DealerJournalsListUnpaidOrOnePaymentBatchWithTheirAgreement()
         {
-            int dealer = FinRows.Key();
+            int dealer = TestData.Key();
             var client = TestData.Insert(new ClientUser { Title = "Mr", FirstName = "Jan", LastName = "Smit" });
             var lba = FinRows.Agreement(dealer, 7, a => a.ClientUserID = client.ClientUserID);
             var open = FinRows.Journal(dealer, "Lay-by Agreement", j => { j.LayByID = lba.LayById; j.Credit = 900; });
             var paid = FinRows.Journal(dealer, "Lay-by Agreement", j => { j.LayByID = lba.LayById; j.Paid = true; j.PaymentRef = "PR1"; });
             FinRows.Journal(dealer, "Lay-by Agreement", j => { j.Paid = true; j.PaymentRef = "PR2"; });
             FinRows.Journal(dealer, "Lay-by Bonus", j => j.LayByID = lba.LayById);
-            var orphan = FinRows.Journal(dealer, "Lay-by Agreement", j => j.LayByID = FinRows.Key());
+            var orphan = FinRows.Journal(dealer, "Lay-by Agreement", j => j.LayByID = TestData.Key());
 
             var unpaid = clsFinancials.GetDealerJournals(dealer, false, "PR1");
             Assert.Equal(new[] { open.ID, orphan.ID }, unpaid.Select(j => j.ID));
@@ -154,7 +151,7 @@ namespace FinAdmin.Tests
         [Fact]
         public void DealerBonusJournalsPickTheirStageByTheFlags()
         {
-            int dealer = FinRows.Key();
+            int dealer = TestData.Key();
             var waiting = FinRows.Journal(dealer, "Lay-by Bonus");
             FinRows.Journal(dealer, "Lay-by Bonus", j => j.ReconPosted = true);
             FinRows.Journal(dealer, "Lay-by Agreement");
@@ -187,11 +184,11 @@ namespace FinAdmin.Tests
             Assert.All(all, b => { Assert.False(b.Selected); Assert.Equal(0, b.DealerJournalref); });
             Assert.Equal(new[] { debit.ID }, clsFinancials.GetBankStatementsDebits(dealer.DealerId, from, amount).Select(b => b.ID));
 
-            int layBy = FinRows.Key();
+            int layBy = TestData.Key();
             var credit = FinRows.Line("DEP LB" + layBy + " CLIENT", from, 0, amount);
             FinRows.Line("DEP LB" + layBy + " CLIENT", from, 0, amount, mapped: true);
             FinRows.Line("DEP LB" + layBy + " CLIENT", from, 0, amount - 0.01);
-            FinRows.Line("DEP LB" + FinRows.Key() + " CLIENT", from, 0, amount);
+            FinRows.Line("DEP LB" + TestData.Key() + " CLIENT", from, 0, amount);
             var found = clsFinancials.GetBankStatementsCredit(layBy, from, amount);
             Assert.Equal(new[] { credit.ID }, found.Select(b => b.ID));
             Assert.Equal("DEP LB" + layBy + " CLIENT", found[0].TransactionDescription);

@@ -28,7 +28,7 @@ namespace FinAdmin.Tests
         [Fact]
         public void LayByPaymentsByFilterAndBranchInPaymentDateOrder()
         {
-            int dealer = FinRows.Key(), other = FinRows.Key();
+            int dealer = TestData.Key(), other = TestData.Key();
             Func<int, Action<LayByPayment>, LayByPayment> pay = (day, set) => Pay(dealer, 0, new DateTime(2022, 1, day), 10, set);
             var processed = pay(6, p => { p.ReconPosted = true; p.ReconBranchProcessed = true; });
             var pending = pay(5, p => p.ReconPosted = true);
@@ -69,7 +69,7 @@ namespace FinAdmin.Tests
         [Fact]
         public void PaymentReconsListOpenPaymentsAndGiveEachBankLineOnce()
         {
-            int branch = FinRows.Key();
+            int branch = TestData.Key();
             double amount = FinRows.Amount();
             var date = new DateTime(2022, 3, 1);
             var lba = FinRows.Agreement(branch, 7);
@@ -102,7 +102,7 @@ namespace FinAdmin.Tests
         [Fact]
         public void PostedPaymentsAndNonPaymentsOfARecon()
         {
-            int recon = FinRows.Key();
+            int recon = TestData.Key();
             var dealer = FinRows.Dealer();
             var lba = FinRows.Agreement(dealer.DealerId, 7, a => { a.FirstInstallmentDate = new DateTime(2022, 4, 25); a.InstalmentMethod = 1; a.Terms = 6; a.CreateDate = new DateTime(2022, 4, 1); a.Value = 5400; });
             var voided = Pay(dealer.DealerId, lba.LayById, new DateTime(2022, 5, 2), 300, p => { p.ReconID = recon; p.PaymentVoid = true; p.Mapped = true; p.ReconBalance = 120; });
@@ -155,9 +155,9 @@ namespace FinAdmin.Tests
             Assert.Equal(4500, row.PaymentsOutstanding);
             Assert.Equal(3, row.TermsPaid);
 
-            int recon = FinRows.Key();
+            int recon = TestData.Key();
             var released = FinRows.Agreement(dealer.DealerId, 13, a => { a.DealerAmountPayable = 800; a.Terms = 3; a.CreateDate = created; });
-            FinRows.Journal(FinRows.Key(), "Lay-by Agreement", j => { j.ReconID = recon; j.LayByID = released.LayById; });
+            FinRows.Journal(TestData.Key(), "Lay-by Agreement", j => { j.ReconID = recon; j.LayByID = released.LayById; });
             FinRows.Journal(dealer.DealerId, "Lay-by Bonus", j => { j.ReconID = recon; j.LayByID = released.LayById; });
             var posted = Assert.Single(await GetAgreementsPosted(recon));
             Assert.Equal(released.LayById, posted.LayById);
@@ -171,10 +171,10 @@ namespace FinAdmin.Tests
         [Fact]
         public async Task BonussesToReconAndPostedWithTheDealerPaidFlag()
         {
-            int dealer = FinRows.Key(), recon = FinRows.Key();
+            int dealer = TestData.Key(), recon = TestData.Key();
             var paid = FinRows.Agreement(dealer, 7, a => a.DealerAmountPaid = true);
             var later = FinRows.Journal(dealer, "Lay-by Bonus", j => { j.LayByID = paid.LayById; j.JournalDate = new DateTime(2023, 2, 1); j.Credit = 55; });
-            var earlier = FinRows.Journal(dealer, "Lay-by Bonus", j => { j.LayByID = FinRows.Key(); j.JournalDate = new DateTime(2023, 1, 1); j.Credit = 35; });
+            var earlier = FinRows.Journal(dealer, "Lay-by Bonus", j => { j.LayByID = TestData.Key(); j.JournalDate = new DateTime(2023, 1, 1); j.Credit = 35; });
             FinRows.Journal(dealer, "Lay-by Bonus", j => j.ReconPosted = true);
             var inRecon = FinRows.Journal(dealer, "Lay-by Bonus", j => { j.ReconPosted = true; j.BonusPosted = true; j.ReconID = recon; j.LayByID = paid.LayById; });
             FinRows.Journal(dealer, "Lay-by Agreement", j => j.ReconID = recon);
@@ -195,7 +195,7 @@ namespace FinAdmin.Tests
         {
             Assert.True(IsDealerPaid(FinRows.Agreement(0, 7, a => a.DealerAmountPaid = true).LayById));
             Assert.False(IsDealerPaid(FinRows.Agreement(0, 7).LayById));
-            Assert.False(IsDealerPaid(FinRows.Key()));   // no such agreement
+            Assert.False(IsDealerPaid(TestData.Key()));   // no such agreement
         }
 
         [Fact]
@@ -230,7 +230,7 @@ namespace FinAdmin.Tests
         public async Task DealerPaymentIsRecordedOnceAndReversed()
         {
             PubClass.UserName = "h5tester";
-            int dealer = FinRows.Key();
+            int dealer = TestData.Key();
             double amount = FinRows.Amount();
             var when = new DateTime(2023, 7, 14, 15, 30, 0);
             var lba = FinRows.Agreement(dealer, 7, a => a.DealerPaymentRef = "X");
@@ -276,8 +276,8 @@ namespace FinAdmin.Tests
             }
 
             // No "Lay-by Agreement" journal: nothing to record or reverse.
-            Assert.False(await AddDealerPayment(FinRows.Key(), when));
-            Assert.False(await RemoveDealerPayment(FinRows.Key()));
+            Assert.False(await AddDealerPayment(TestData.Key(), when));
+            Assert.False(await RemoveDealerPayment(TestData.Key()));
         }
     }
 }

@@ -13,6 +13,11 @@ namespace FinAdmin.Tests
     /// </summary>
     public static class TestData
     {
+        private static readonly Random Rnd = new Random();
+
+        /// <summary>An id far above any IDENTITY value, for keys that need no row of their own.</summary>
+        public static int Key() { lock (Rnd) return Rnd.Next(100000000, 2000000000); }
+
         public static string Unique(string prefix)
         {
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant();
