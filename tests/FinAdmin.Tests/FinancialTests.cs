@@ -17,8 +17,11 @@ namespace FinAdmin.Tests
     {
         static readonly Random Rnd = new Random();
 
-        /// <summary>An amount with cents no other row is likely to share.</summary>
-        public static double Amount() { lock (Rnd) return 1000 + Rnd.Next(0, 9000000) / 100.0; }
+        /// <summary>
+        /// An amount with cents no other row is likely to share: one division, so it is the
+        /// double nearest the cent amount and survives a Money column unchanged.
+        /// </summary>
+        public static double Amount() { lock (Rnd) return (100000 + Rnd.Next(0, 9000000)) / 100.0; }
 
         public static DealerInfo Dealer()
         {
