@@ -196,7 +196,7 @@ JsonObject ActiveContractSummary(JsonObject q) => Ok("contratSummaries", Debtors
     }));
 
 // Per dealer, the agreements made in the date range: counts by term and status, and the dealer
-// and lay-by amounts. The data holds no invoice, deposit, bonus or mark-up figures, so those stay 0.
+// and lay-by amounts, the invoice, deposit and bonus totals, and the mean mark-up.
 JsonObject DealerStats(JsonObject q) => Ok("branchStatsReports", Debtors()
     .Where(r => InRange(r, "TransactionDate", q))
     .GroupBy(r => Int(r, "DealerId"))
@@ -214,6 +214,11 @@ JsonObject DealerStats(JsonObject q) => Ok("branchStatsReports", Debtors()
         ["AgreementActive"] = g.Count(IsActive),
         ["DealerAmount"] = Sum(g, "DealerAmount"),
         ["LayByAmount"] = Sum(g, "Value"),
+        ["InvoiceAmount"] = Sum(g, "InvoiceAmount"),
+        ["Deposito"] = Sum(g, "Deposit"),
+        ["BonusPayable"] = Sum(g, "BonusPayable"),
+        ["BonusPaid"] = Sum(g, "BonusPaid"),
+        ["AvgMarkup"] = Math.Round(g.Average(r => Num(r, "Markup")), 2),
     }));
 
 // ByDate limits CreateDate to the range; unless All is set, Paid alone keeps paid rows and UnPaid

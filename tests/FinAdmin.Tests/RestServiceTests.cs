@@ -289,6 +289,8 @@ namespace FinAdmin.Tests
             Assert.Equal(2, capeArms.AgreementCount);
             Assert.Equal(1, capeArms.AgreementSettled);
             Assert.Equal(13000.0, capeArms.DealerAmount);
+            Assert.Equal(15000.0, capeArms.InvoiceAmount);
+            Assert.Equal(30.0, capeArms.AvgMarkup);
         }
 
         [Fact]
