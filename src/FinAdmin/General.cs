@@ -112,9 +112,9 @@ namespace FinAdmin
                 return null;
             str = str.ToLower();
 
-            // A string of length one stays lowercase, so A returns a, and an empty string returns
-            // empty.
-            if (str.Length > 1)
+            // A string of length one is upper-cased too, so a returns A, and an empty string
+            // returns empty.
+            if (str.Length > 0)
                 return char.ToUpper(str[0]) + str.Substring(1);
 
             return str;

@@ -104,7 +104,7 @@ namespace FinAdmin
            
             try
             {
-                var httpClient = new HttpClient();
+                using var httpClient = new HttpClient();
                 // A call can keep its awaiting caller waiting for up to 45 minutes. When the
                 // timeout expires, GetAsync throws and the outer catch returns null.
                 httpClient.Timeout = TimeSpan.FromMinutes(45);
@@ -115,7 +115,7 @@ namespace FinAdmin
 
                 // The request is a GET with no body, so everything the service needs must already
                 // be in weburl.
-                HttpResponseMessage response2 = await httpClient.GetAsync(weburl);
+                using HttpResponseMessage response2 = await httpClient.GetAsync(weburl);
 
                 // Only 200 counts as success. Any other status, including other 2xx codes such as
                 // 204, skips this block without an exception and reaches the final return null.

@@ -23,7 +23,7 @@ namespace FinAdmin
         {
             List<TableAndColumns> em = new List<TableAndColumns>();
 
-            var dc = new FinDataLib.FINDataContext();
+            using var dc = new FinDataLib.FINDataContext();
 
 
             foreach (var item in dc.Mapping.GetTables().ToList())

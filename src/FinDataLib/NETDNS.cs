@@ -84,7 +84,7 @@ namespace FinDataLib
 
         public static bool IsServerOpen(string HostName, int Port)
         {
-            System.Net.Sockets.TcpClient tcpc = new System.Net.Sockets.TcpClient();
+            using System.Net.Sockets.TcpClient tcpc = new System.Net.Sockets.TcpClient();
             bool open = false;
             try
             {
@@ -103,7 +103,7 @@ namespace FinDataLib
         {
             try
             {
-                System.Net.Sockets.TcpClient clientSocket = new System.Net.Sockets.TcpClient();
+                using System.Net.Sockets.TcpClient clientSocket = new System.Net.Sockets.TcpClient();
                 IAsyncResult result = clientSocket.BeginConnect(_HostURI, _PortNumber, null, null);
 
                 bool success = result.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(2));

@@ -24,7 +24,7 @@ namespace FinDataLib
 	public class UserTask : INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		/// <summary>
-		/// The UserTasksUsers association matches this key against the assignment rows' UserTaskId,
+		/// The UserTasksUsers association matches this key against the assignment rows' TaskId,
 		/// and the assignment's UserTask setter copies it into that field.
 		/// </summary>
 		private int _TaskId;
@@ -69,7 +69,7 @@ namespace FinDataLib
   
 		/// <summary>
 		/// Database identity that is read back after insert; a new task holds 0 until then, and
-		/// that 0 is what an assignment linked to it beforehand copies into its UserTaskId.
+		/// that 0 is what an assignment linked to it beforehand copies into its TaskId.
 		/// </summary>
 		[Column(Storage="_TaskId", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int TaskId
@@ -368,7 +368,7 @@ namespace FinDataLib
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="UserTask_UserTasksUser", Storage="_UserTasksUsers", ThisKey="TaskId", OtherKey="UserTaskId")]
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="UserTask_UserTasksUser", Storage="_UserTasksUsers", ThisKey="TaskId", OtherKey="TaskId")]
 		public EntitySet<UserTasksUser> UserTasksUsers
 		{
 			get
@@ -446,15 +446,14 @@ namespace FinDataLib
 		public UserTasksUser()
 		{
 			this._UserTaskReplies = new EntitySet<UserTaskReply>(new Action<UserTaskReply>(this.attach_UserTaskReplies), new Action<UserTaskReply>(this.detach_UserTaskReplies));
-			// A default EntityRef has HasLoadedOrAssignedValue false, which lets UserTaskId be set
+			// A default EntityRef has HasLoadedOrAssignedValue false, which lets TaskId be set
 			// freely until a UserTask is loaded or assigned.
 			this._UserTask = default(EntityRef<UserTask>);
 		}
 
   
 		/// <summary>
-		/// This identity primary key is also the ThisKey of the UserTask reference, so it is the
-		/// column matched against the task's TaskId.
+		/// This identity primary key identifies the assignment and its replies.
 		/// </summary>
 		[Column(Storage="_UserTaskId", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int UserTaskId
@@ -467,14 +466,6 @@ namespace FinDataLib
 			{
 				if ((this._UserTaskId != value))
 				{
-					// Once the reference is loaded or assigned, a direct key change would no
-					// longer match the referenced task, so this throws
-					// ForeignKeyReferenceAlreadyHasValueException; the UserTask setter writes
-					// _UserTaskId itself and never reaches this check.
-					if (this._UserTask.HasLoadedOrAssignedValue)
-					{
-						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
-					}
 					this.SendPropertyChanging();
 					this._UserTaskId = value;
 					this.SendPropertyChanged("UserTaskId");
@@ -483,7 +474,8 @@ namespace FinDataLib
 		}
 		
 		/// <summary>
-		/// The UserTask setter never writes this field, so it changes only through this property.
+		/// The ThisKey of the UserTask reference, matched against the task's TaskId; the UserTask
+		/// setter writes this field.
 		/// </summary>
 		[Column(Storage="_TaskId", DbType="Int NOT NULL")]
 		public int TaskId
@@ -496,6 +488,14 @@ namespace FinDataLib
 			{
 				if ((this._TaskId != value))
 				{
+					// Once the reference is loaded or assigned, a direct key change would no
+					// longer match the referenced task, so this throws
+					// ForeignKeyReferenceAlreadyHasValueException; the UserTask setter writes
+					// _TaskId itself and never reaches this check.
+					if (this._UserTask.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
 					this.SendPropertyChanging();
 					this._TaskId = value;
 					this.SendPropertyChanged("TaskId");
@@ -596,10 +596,10 @@ namespace FinDataLib
 		}
 		
 		/// <summary>
-		/// IsForeignKey marks this side as owning the key, and the setter below keeps _UserTaskId
+		/// IsForeignKey marks this side as owning the key, and the setter below keeps _TaskId
 		/// equal to the referenced task's TaskId.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="UserTask_UserTasksUser", Storage="_UserTask", ThisKey="UserTaskId", OtherKey="TaskId", IsForeignKey=true)]
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="UserTask_UserTasksUser", Storage="_UserTask", ThisKey="TaskId", OtherKey="TaskId", IsForeignKey=true)]
 		public UserTask UserTask
 		{
 			get
@@ -633,13 +633,13 @@ namespace FinDataLib
 						value.UserTasksUsers.Add(this);
 						// Written to the field rather than the property, since the property would
 						// throw now that the reference is assigned; linking to task 42, for
-						// example, sets UserTaskId to 42.
-						this._UserTaskId = value.TaskId;
+						// example, sets TaskId to 42.
+						this._TaskId = value.TaskId;
 					}
 					else
 					{
 						// Detaching from every task resets the key to 0.
-						this._UserTaskId = default(int);
+						this._TaskId = default(int);
 					}
 					this.SendPropertyChanged("UserTask");
 				}

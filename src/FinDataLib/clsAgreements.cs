@@ -345,8 +345,8 @@ namespace FinDataLib
         {
             using (FINDataContext DB = new FINDataContext())
             {
-                // Any exception from building or submitting the row ends in the empty catch below,
-                // so the caller gets no signal of whether a row was added.
+                // Only a duplicate-key refusal ends in the empty catch below; any other failure
+                // reaches the caller.
                 try
                 {
                     // A static DevExpress switch. Once any insert runs, threading-problem
@@ -373,7 +373,7 @@ namespace FinDataLib
                     DB.BralatroInstallments.InsertOnSubmit(NewInstallment);
                     DB.SubmitChanges();
                 }
-                catch (Exception)
+                catch (System.Data.SqlClient.SqlException ex) when (ex.Number == 2627 || ex.Number == 2601)
                 {
                     // Insert failed because a database “Integrity Constraint” was violated
                     // The record already existed in this case...
@@ -491,7 +491,7 @@ namespace FinDataLib
                     CurrencyDataController.DisableThreadingProblemsDetection = true;
 
                     // Fields are copied onto a new entity as with instalments, and the catch below
-                    // again hides any failure from the caller.
+                    // again hides only a duplicate-key refusal.
                     BralatroContract NewContract = new BralatroContract();
 
                     NewContract.ClientNumber = Contract.ClientNumber;
@@ -507,7 +507,7 @@ namespace FinDataLib
                     DB.BralatroContracts.InsertOnSubmit(NewContract);
                     DB.SubmitChanges();
                 }
-                catch (Exception)
+                catch (System.Data.SqlClient.SqlException ex) when (ex.Number == 2627 || ex.Number == 2601)
                 {
                     // Insert failed because a database “Integrity Constraint” was violated
                     // The record already exists in this case.
@@ -597,9 +597,9 @@ namespace FinDataLib
                     DB.SubmitChanges();
                 }
 
-                // The new line is linked to the highest BSMapping ID in the table, which is the
-                // header just inserted when one was inserted above.
-                var RecID = DB.BSMappings.Max(x => x.ID);
+                // The new line is linked to this loan number's "D" header, found as IsMappingInDB
+                // finds it.
+                var RecID = DB.BSMappings.Where(BS => BS.EntityNumber.Trim() == LoanNumber.Trim() && BS.CDG == "D").Max(x => x.ID);
 
                 // The line check matches on the trimmed Description across all mapping types, so a
                 // line with this loan number under any header stops a new one being added.
@@ -639,9 +639,8 @@ namespace FinDataLib
                     Result = true;
                 }
 
-                // As in CreateClientMapping, the line is linked to the highest header ID, which is
-                // this dealer's header when it was just inserted.
-                var RecID = DB.BSMappings.Max(x => x.ID);
+                // As in CreateClientMapping, the line is linked to this dealer's "C" header.
+                var RecID = DB.BSMappings.Where(BS => BS.EntityNumber.Trim() == DealerID.Trim() && BS.CDG == "C").Max(x => x.ID);
 
                 //Create a new line if need be
                 if (IsMappingLineInDB(DealerID) == false)
@@ -778,11 +777,11 @@ namespace FinDataLib
             var T = new GetLayBySettlementResponse();
             var request = new GetLayBySettlementRequest();
             var layBySettlement = new LayBySettlement();
-            FINDataContext DB = new FINDataContext();
+            using FINDataContext DB = new FINDataContext();
             LBConfig LBP = new LBConfig();
             string ApiKey = "";
 
-            FINDataContext DBS = new FINDataContext();
+            using FINDataContext DBS = new FINDataContext();
             // The API key comes from the first LBConfig row. The request also carries the
             // agreement ID and the logged-in user name.
             LBConfig LBPS = new LBConfig(); LBPS = DBS.LBConfigs.FirstOrDefault();
@@ -955,9 +954,9 @@ namespace FinDataLib
                 foreach (var Item in TheList)
                 {
                     // DiscOnMUP is rounded to 2 decimals and newBonus to 4 before they go into the
-                    // command text, so 12.3456 becomes 12.35 and 1.234567 becomes 1.2346. A row
+                    // command's parameters, so 12.3456 becomes 12.35 and 1.234567 becomes 1.2346. A row
                     // whose LayById matches no agreement updates nothing.
-                    DB.ExecuteCommand("UPDATE LayByAgreement set DiscountOnMarkup = " + Math.Round((double)Item.DiscOnMUP, 2) + ", WMMoolahPayable = " + Math.Round((double)Item.newBonus, 4) + " WHERE LayByID  = " + Item.LayById);
+                    DB.ExecuteCommand("UPDATE LayByAgreement set DiscountOnMarkup = {0}, WMMoolahPayable = {1} WHERE LayByID  = {2}", Math.Round((double)Item.DiscOnMUP, 2), Math.Round((double)Item.newBonus, 4), Item.LayById);
                 }
             }
         }

@@ -39,9 +39,8 @@ namespace FinDataLib
                 catch (Exception)
                 {
 
-                    // Any failure during the insert ends the method quietly, so the caller gets no
-                    // signal whether the line was stored.
-                    return;
+                    // Any failure during the insert reaches the caller.
+                    throw;
                 }
 
 

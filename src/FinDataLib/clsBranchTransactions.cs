@@ -52,7 +52,7 @@ namespace FinDataLib
         {
             try
             {
-                TcpClient client = new TcpClient();
+                using TcpClient client = new TcpClient();
                 IAsyncResult result = client.BeginConnect(_HostURI, _PortNumber, null, null);
 
                 var success = result.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(2));
@@ -215,8 +215,8 @@ namespace FinDataLib
                 // 'invoice/agreement', so its duplicate check runs independently of the customer
                 // entry's.
                 InsertCustJournal(DealerId, BonusCreditorsNumber, DateTime.Now, "LBBonus", layByAgreement.InvoiceNumber, Convert.ToDouble(Math.Round(FrontEndCrCreditAmount, 2)), layByAgreement.InvoiceNumber + "/" + layByAgreement.AgreementNumber, "PFLayBy", 0, "PFL", false);
-                // InsertCustJournal swallows its own failures, so these head office rows are
-                // written even when the branch journals were not.
+                // A failed branch journal throws out of InsertCustJournal, so these head office
+                // rows are written only when the branch journals were.
                 using (FINDataContext FINContext = new FINDataContext())
                 {
                     DealerJournal DJ = new DealerJournal();
@@ -364,8 +364,7 @@ namespace FinDataLib
         /// <summary>
         /// Posts one journal on the branch customer ledger unless an identical one is already
         /// there, with Balance 0 and Posted true. Any exception, including an unreachable branch or
-        /// a malformed connection string, is swallowed, so callers cannot tell whether the journal
-        /// was written.
+        /// a malformed connection string, reaches the caller.
         /// </summary>
         public static void InsertCustJournal(int DealerId, string CustomerNumber, DateTime JournalDate, string JournalDesc, string Reference, double Amount, string RefInv, string Reason, double IntAmount, string User, bool CreatedByUser)
         {
@@ -378,9 +377,9 @@ namespace FinDataLib
 
 
                     // The duplicate test opens its own branch connection, resolving and checking
-                    // the port again. Because the journal date is not compared, posting the same
-                    // values again on a later day is skipped.
-                    if (!IsCustomerJournal(DealerId, CustomerNumber, Reference, Amount, RefInv, JournalDesc))
+                    // the port again. The journal date is compared too, so posting the same
+                    // values again with another date adds a journal.
+                    if (!IsCustomerJournal(DealerId, CustomerNumber, Reference, Amount, RefInv, JournalDesc, JournalDate))
                     {
                         Journal Ajournal = new Journal();
                         Ajournal.Amount = Amount;
@@ -405,23 +404,23 @@ namespace FinDataLib
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
 
 
         /// <summary>
         /// True when a branch journal matches on trimmed client code, amount, description,
-        /// reference and invoice reference. Amounts are compared as exact doubles, so a value that
+        /// reference, invoice reference and journal date. Amounts are compared as exact doubles, so a value that
         /// differs only in a late decimal counts as new.
         /// </summary>
-        public static bool IsCustomerJournal(int DealerId, string CustomerNumber, string Reference, double Amount, string RefInv, string JournalDesc)
+        public static bool IsCustomerJournal(int DealerId, string CustomerNumber, string Reference, double Amount, string RefInv, string JournalDesc, DateTime JournalDate)
         {
             bool ServerPortIsAvailable = false;
             using (MELVINIXDataContext db = new MELVINIXDataContext(GetConnectionString(DealerId, out ServerPortIsAvailable)))
             {
 
-                return (db.Journals.Where(J => J.Client.Trim() == CustomerNumber.Trim() && J.Amount == Amount && J.JournalDesc == JournalDesc && J.Reference == Reference && J.RefInv == RefInv).FirstOrDefault() != null);
+                return (db.Journals.Where(J => J.Client.Trim() == CustomerNumber.Trim() && J.Amount == Amount && J.JournalDesc == JournalDesc && J.Reference == Reference && J.RefInv == RefInv && J.JournalDate == JournalDate).FirstOrDefault() != null);
 
             }
         }
@@ -471,8 +470,8 @@ namespace FinDataLib
         /// <summary>
         /// Looks up a firearm's branch inventory serial record through the invoice serial that
         /// links invoice and serial number. The invoice number must match exactly, while the serial
-        /// is compared upper-cased, so 'ab12' finds 'AB12'. With no match, or on any error, a new
-        /// empty InventorySerialNumber is returned. When the invoice serial has no linked records,
+        /// is compared upper-cased, so 'ab12' finds 'AB12'. With no match, a new empty
+        /// InventorySerialNumber is returned; any error reaches the caller. When the invoice serial has no linked records,
         /// the result is null.
         /// </summary>
         public static InventorySerialNumber GetFirearmStatus(int DealerID, string InvoiceNumber, string SerialNumber)
@@ -495,7 +494,7 @@ namespace FinDataLib
             }
             catch (Exception)
             {
-                ;
+                throw;
             }
             return IDETO;
         }

@@ -179,9 +179,8 @@ public class BankStatementPaymentProcess
 /// </summary>
 public static List<clsFinancials.CashFlowTransaction> GetMonthlyTurnover(DateTime FromDate)
         {
-            // Number of monthly windows the loop fills. If YearMonthDiff reports 12 months for the
-            // one-year span, Months is 11, so the loop covers cases 0 to 10 and AmountM12 keeps
-            // the zero it was given.
+            // Number of monthly windows the loop fills. YearMonthDiff counts both end months, so it
+            // reports 13 for the one-year span and Months is 12, covering cases 0 to 11.
             int Months = clsDateFunctions.YearMonthDiff(FromDate, FromDate.AddYears(1)).TotalMonths-1;
             int Months2 = clsDateFunctions.YearMonthDiff((FromDate.AddYears(1)), DateTime.Now).TotalMonths;
             DateTime StartDate = FromDate;
@@ -271,23 +270,23 @@ public static List<clsFinancials.CashFlowTransaction> GetMonthlyTurnover(DateTim
                 CashFlowTransaction drUpdt4 = new CashFlowTransaction();
 
                 // Each pass handles one window, from StartDate up to the last day of StartDate's
-                // month, then moves StartDate on by one calendar month.
+                // month, then moves StartDate on to the first of the next month.
                 for (int i = 0; i < Months; i++)
                 {
                    
 
                     
-                     // The window end is the date from GetTheLastDayOfMonth moved forward 23 hours
-                     // 59 minutes, so that creation times later on that day still pass the
+                     // The window end is the date from GetTheLastDayOfMonth moved to the last tick
+                     // of that day, so that creation times later on that day still pass the
                      // inclusive upper bound.
                      EndDate = clsDateFunctions.GetTheLastDayOfMonth(StartDate);
-                     EndDate = EndDate.AddHours(23);
-                     EndDate = EndDate.AddMinutes(59);
+                     EndDate = EndDate.AddDays(1);
+                     EndDate = EndDate.AddTicks(-1);
 
                     ValidLayByTransactions.Clear();
                     // Window test on CreateDate, with both ends inclusive. If FromDate is 15 Jan,
-                    // the windows are 15 Jan to 31 Jan 23:59, then 15 Feb to the end of February,
-                    // and so on; each window keeps FromDate's day of month as its start.
+                    // the windows are 15 Jan to the end of 31 Jan, then 1 Feb to the end of
+                    // February, and so on; only the first window starts on FromDate's day.
                     ValidLayByTransactions = LayByTransactions.Where(x => x.CreateDate >= StartDate && x.CreateDate <= EndDate).ToList();
 
                     // The index i picks the month column, so case 0 goes to AmountM1 and case 11
@@ -379,10 +378,9 @@ public static List<clsFinancials.CashFlowTransaction> GetMonthlyTurnover(DateTim
 
                     DealerPaidbyCFT.AmountMTotal = DealerPaidbyCFT.AmountMTotal + ValidLayByTransactions.Sum(x => x.DealerAmount) * -1;
                     
-                        // AddMonths keeps the day of month where it can and clamps it at month
-                        // end. For example, 31 Jan becomes 28 or 29 Feb, and the next step then
-                        // starts from that clamped day.
-                        StartDate = StartDate.AddMonths(1);
+                        // The next window starts on the first of the following month, so no day
+                        // between two windows is left out.
+                        StartDate = clsDateFunctions.GetTheLastDayOfMonth(StartDate).AddDays(1);
                     
                     
                 }
@@ -477,8 +475,8 @@ public static List<clsFinancials.CashFlowTransaction> GetCashFlow(DateTime FromD
 
                     
                      EndDate = clsDateFunctions.GetTheLastDayOfMonth(StartDate);
-                     EndDate = EndDate.AddHours(23);
-                     EndDate = EndDate.AddMinutes(59);
+                     EndDate = EndDate.AddDays(1);
+                     EndDate = EndDate.AddTicks(-1);
 
                     ValidLayByTransactions.Clear();
                     // IsValidInstalment picks the agreements that have started by the window end
@@ -531,7 +529,7 @@ public static List<clsFinancials.CashFlowTransaction> GetCashFlow(DateTime FromD
                     MonthlyPaymentsbyCFT.AmountMTotal = MonthlyPaymentsbyCFT.AmountMTotal + ValidLayByTransactions.Sum(x => x.InstalmentAmount);
                   
                     
-                        StartDate = StartDate.AddMonths(1);
+                        StartDate = clsDateFunctions.GetTheLastDayOfMonth(StartDate).AddDays(1);
                     
                     
                 }
@@ -568,8 +566,8 @@ public static List<clsFinancials.CashFlowTransaction> GetCashFlow(DateTime FromD
 
 
                     EndDate = clsDateFunctions.GetTheLastDayOfMonth(StartDate);
-                    EndDate = EndDate.AddHours(23);
-                    EndDate = EndDate.AddMinutes(59);
+                    EndDate = EndDate.AddDays(1);
+                    EndDate = EndDate.AddTicks(-1);
 
                     ValidLayByTransactions.Clear();
                     // Here the window test uses FinalInstDate instead of CreateDate, so each
@@ -622,7 +620,7 @@ public static List<clsFinancials.CashFlowTransaction> GetCashFlow(DateTime FromD
                     XFeePaymentsbyCFT.AmountMTotal = XFeePaymentsbyCFT.AmountMTotal + ValidLayByTransactions.Sum(x => x.XFee) * -1;
 
 
-                    StartDate = StartDate.AddMonths(1);
+                    StartDate = clsDateFunctions.GetTheLastDayOfMonth(StartDate).AddDays(1);
 
 
                 }
@@ -658,8 +656,8 @@ public static List<clsFinancials.CashFlowTransaction> GetCashFlow(DateTime FromD
 
 
                     EndDate = clsDateFunctions.GetTheLastDayOfMonth(StartDate);
-                    EndDate = EndDate.AddHours(23);
-                    EndDate = EndDate.AddMinutes(59);
+                    EndDate = EndDate.AddDays(1);
+                    EndDate = EndDate.AddTicks(-1);
 
                     ValidLayByTransactions.Clear();
                     // The loyalty bonus uses the same final-instalment window as the fee, so both
@@ -711,7 +709,7 @@ public static List<clsFinancials.CashFlowTransaction> GetCashFlow(DateTime FromD
                     LoyaltyPaymentsbyCFT.AmountMTotal = LoyaltyPaymentsbyCFT.AmountMTotal + ValidLayByTransactions.Sum(x => x.BonusAmount) * -1;
 
 
-                    StartDate = StartDate.AddMonths(1);
+                    StartDate = clsDateFunctions.GetTheLastDayOfMonth(StartDate).AddDays(1);
 
 
                 }
@@ -730,7 +728,7 @@ public static List<clsFinancials.CashFlowTransaction> GetCashFlow(DateTime FromD
 /// Filters agreements to those collecting an instalment in the window from StartDate to EndDate,
 /// returning a new list and leaving LBT unchanged. Using the 10 Mar, 3-term example with final date
 /// 10 Jun, the agreement qualifies for the March, April and May windows. It does not qualify for
-/// June, because 10 Jun is earlier than the 30 Jun 23:59 window end.
+/// June, because 10 Jun is earlier than the end of the 30 Jun window.
 /// </summary>
 public static List<clsFinancials.LayByTransaction> IsValidInstalment(List<clsFinancials.LayByTransaction> LBT, DateTime StartDate, DateTime EndDate)
         {
@@ -977,9 +975,9 @@ public static List<clsFinancials.DealerJournalPaymentProcess> GetDealerJournals(
         using (FINDataContext dc = new FINDataContext())
         {
             
-            // Matching is by substring. For LayById 42 the search text is "LB42", which also
-            // matches descriptions containing "LB420" or "LB4215".
-            foreach(BankStatement item in dc.BankStatements.Where(x=> x.TransactionDescription.Contains("LB" + LayById.ToString()) && x.Mapped == false && x.Credit == Amount).ToList())
+            // Matching is by substring. For LayById 42 the search text is "LB42"; a digit right
+            // after it, as in "LB420" or "LB4215", rules the line out.
+            foreach(BankStatement item in dc.BankStatements.Where(x=> x.TransactionDescription.Contains("LB" + LayById.ToString()) && x.Mapped == false && x.Credit == Amount).ToList().Where(x => System.Text.RegularExpressions.Regex.IsMatch(x.TransactionDescription, "LB" + LayById + "(?![0-9])")))
             {
                 var item1 = new clsFinancials.BankStatementPaymentProcess
                 {

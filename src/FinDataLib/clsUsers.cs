@@ -62,7 +62,7 @@ namespace FinDataLib
 
         public static int GetUserID(string UserName)
         {
-            FINDataContext db = new FINDataContext();
+            using FINDataContext db = new FINDataContext();
             return db.SystemAdministrators.Where(x => x.UserName == UserName).Select(x => x.AdminId).FirstOrDefault();
         }
 

@@ -152,8 +152,8 @@ namespace FinAdmin.Tests
                 Assert.Equal(new object[] { "NA", 150.5, new DateTime(2024, 3, 1), "R1" }, new object[] { row.Contract_Number, row.Amount, row.InstDate, row.Reference });
             }
 
-            // A row the database refuses (no surname) is dropped quietly.
-            InsertIntInstallment(new BralatroInstallment { IntClientNumber = client, PromissoryID = prom, InstStatus = "FAILED", Installment = 2, InstDate = new DateTime(2024, 3, 1) });
+            // A row the database refuses (no surname) reaches the caller.
+            Assert.Throws<System.Data.SqlClient.SqlException>(() => InsertIntInstallment(new BralatroInstallment { IntClientNumber = client, PromissoryID = prom, InstStatus = "FAILED", Installment = 2, InstDate = new DateTime(2024, 3, 1) }));
             Assert.False(IsInIntInstallments(0, "FAILED", 2, client, "", prom, DateTime.MinValue));
         }
 
@@ -171,7 +171,7 @@ namespace FinAdmin.Tests
                 Assert.Equal(new object[] { "A", "Lee", new DateTime(2024, 2, 1), 1000.0, 100.0 }, new object[] { row.Initials, row.Surname, row.CreateDate, row.Value, row.InstAmt });
             }
 
-            InsertIntContract(new BralatroContract { ClientNumber = client, Reference = reference, PromissoryID = prom, Status = "Closed", CreateDate = new DateTime(2024, 2, 1) });
+            Assert.Throws<System.Data.SqlClient.SqlException>(() => InsertIntContract(new BralatroContract { ClientNumber = client, Reference = reference, PromissoryID = prom, Status = "Closed", CreateDate = new DateTime(2024, 2, 1) }));
             Assert.False(IsInIntContract(0, 0, client, reference, prom, "Closed"));
         }
 
@@ -202,8 +202,10 @@ namespace FinAdmin.Tests
                 // Bonusreduction2 has no key, so LINQ to SQL can't insert it; its LayById is an identity.
                 db.ExecuteCommand("SET IDENTITY_INSERT Bonusreduction2 ON; INSERT INTO Bonusreduction2 (AgreementNumber, CreateDate, Terms, VariableMarkupPerc, VariableMarkup, DiscountOnMarkup, WMMoolahPayable, DiscOnMUP, newBonus, LayById) VALUES ({0}, {1}, 6, 0, 0, 0, 0, 12.3456, 1.234567, {2}); SET IDENTITY_INSERT Bonusreduction2 OFF",
                     a.AgreementNumber, DateTime.Now, a.LayById);
+                var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE"); // decimal comma
                 try { UpdateBonusAmount(); }
-                finally { db.ExecuteCommand("DELETE FROM Bonusreduction2 WHERE LayById = {0}", a.LayById); }
+                finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; db.ExecuteCommand("DELETE FROM Bonusreduction2 WHERE LayById = {0}", a.LayById); }
             }
             var row = Stored(a.LayById);
             Assert.Equal(new[] { 12.35m, 1.2346m }, new[] { row.DiscountOnMarkup, row.WMMoolahPayable });

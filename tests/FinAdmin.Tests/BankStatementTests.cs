@@ -44,9 +44,9 @@ namespace FinAdmin.Tests
             Assert.False(clsBankstatement.IsInBankStatement("X1", 250.75, 0, when.AddDays(1), desc));
             Assert.False(clsBankstatement.IsInBankStatement("X1", 250.75, 0, when, desc + "Z"));
 
-            // A line the database refuses (no transaction id) is dropped quietly.
+            // A line the database refuses (no transaction id) reaches the caller.
             string refused = TestData.Unique("DEP");
-            clsBankstatement.InsertBankStatement(new BankStatement { TransactionDate = when, Credit = 1, TransactionDescription = refused });
+            Assert.Throws<System.Data.SqlClient.SqlException>(() => clsBankstatement.InsertBankStatement(new BankStatement { TransactionDate = when, Credit = 1, TransactionDescription = refused }));
             Assert.False(clsBankstatement.IsInBankStatement("", 1, 0, when, refused));
         }
 
@@ -58,6 +58,15 @@ namespace FinAdmin.Tests
             CreateClientMapping(loan + " ", "Again"); // trimmed checks: no second header or line
             Assert.True(CreateDealerMapping(dealer, "Dealer Co"));
             Assert.False(CreateDealerMapping(dealer, "Dealer Co"));
+
+            // A header without its line: the new line joins that header, not the newest one.
+            string loan2 = TestData.Unique("LN"), dealer2 = TestData.Unique("DL");
+            var header = TestData.Insert(new BSMapping { CDG = "D", EntityNumber = loan2, Description = "Old" });
+            var header2 = TestData.Insert(new BSMapping { CDG = "C", EntityNumber = dealer2, Description = "Old" });
+            TestData.Insert(new BSMapping { CDG = "D", EntityNumber = TestData.Unique("LN"), Description = "Newer" });
+            CreateClientMapping(loan2, "Client Name");
+            Assert.False(CreateDealerMapping(dealer2, "Dealer Co"));
+            Assert.Equal(new[] { header.ID, header2.ID }, LoadAllMappingsLines("D").Concat(LoadAllMappingsLines("C")).Where(x => x.Description == loan2 || x.Description == dealer2).Select(x => x.MappingID).OrderBy(i => i));
 
             Assert.True(IsMappingInDB(loan + " ", "D"));
             Assert.False(IsMappingInDB(loan, "C"));

@@ -213,30 +213,36 @@ namespace FinAdmin.Tests
             Assert.Equal(125.556m, HeadOfficeAgreement(lba.LayById).BonusAmount);
             Assert.Equal(125.56m, BranchAgreement(lba.LayById).BonusAmount);
 
+            // A second top-up of the same amount is posted at the branch too.
+            clsBranchTransactions.CreateAdditionalBranchBonusJournals(dealer.DealerId, lba, 25.004, 150.56);
+            Assert.Equal(new double?[] { -25, -25, 25, 25 }, BranchJournals(lba.CustomerNumber, dealer.DealerPFLBDebtorCode).Select(j => j.Amount));
+            Assert.Equal(2, DealerJournals(dealer.DealerId).Length);
+
             // No top-up: only the totals change.
             clsBranchTransactions.CreateAdditionalBranchBonusJournals(dealer.DealerId, lba, 0, 90);
-            Assert.Single(DealerJournals(dealer.DealerId));
+            Assert.Equal(2, DealerJournals(dealer.DealerId).Length);
             Assert.Equal((90m, 90m), (HeadOfficeAgreement(lba.LayById).BonusAmount, BranchAgreement(lba.LayById).BonusAmount));
         }
 
         [Fact]
-        public void InsertCustJournal_SkipsDuplicatesAndSwallowsFailures()
+        public void InsertCustJournal_SkipsDuplicatesAndPassesFailuresOn()
         {
             var dealer = Dealer();
             string client = TestData.Unique("IC"), reference = TestData.Unique("R");
             var when = new DateTime(2031, 7, 1);
-            Assert.False(clsBranchTransactions.IsCustomerJournal(dealer.DealerId, client, reference, -12.5, "INV", "LBBonus"));
+            Assert.False(clsBranchTransactions.IsCustomerJournal(dealer.DealerId, client, reference, -12.5, "INV", "LBBonus", when));
 
             clsBranchTransactions.InsertCustJournal(dealer.DealerId, client, when, "LBBonus", reference, -12.5, "INV", "PFLayBy", 2, "PFL", true);
-            clsBranchTransactions.InsertCustJournal(dealer.DealerId, client, when.AddDays(1), "LBBonus", reference, -12.5, "INV", "PFLayBy", 2, "PFL", true);
+            clsBranchTransactions.InsertCustJournal(dealer.DealerId, client, when, "LBBonus", reference, -12.5, "INV", "PFLayBy", 2, "PFL", true);
             clsBranchTransactions.InsertCustJournal(dealer.DealerId, client, when, "LBBonus", reference, -12.51, "INV", "PFLayBy", 2, "PFL", true);
-            clsBranchTransactions.InsertCustJournal(NoPortDealer().DealerId, client, when, "LBBonus", reference, -99, "INV", "PFLayBy", 0, "PFL", true);
+            Assert.Throws<IndexOutOfRangeException>(() => clsBranchTransactions.InsertCustJournal(NoPortDealer().DealerId, client, when, "LBBonus", reference, -99, "INV", "PFLayBy", 0, "PFL", true));
 
             var rows = BranchJournals(client);
             Assert.Equal(new double?[] { -12.51, -12.5 }, rows.Select(j => j.Amount));
             Assert.Equal((when, 2.0, true), (rows[1].JournalDate.Value, rows[1].IntAmount.Value, rows[1].CreatedByUser));
-            Assert.True(clsBranchTransactions.IsCustomerJournal(dealer.DealerId, " " + client + " ", reference, -12.5, "INV", "LBBonus"));
-            Assert.False(clsBranchTransactions.IsCustomerJournal(dealer.DealerId, client, reference, -12.5, "INV2", "LBBonus"));
+            Assert.True(clsBranchTransactions.IsCustomerJournal(dealer.DealerId, " " + client + " ", reference, -12.5, "INV", "LBBonus", when));
+            Assert.False(clsBranchTransactions.IsCustomerJournal(dealer.DealerId, client, reference, -12.5, "INV2", "LBBonus", when));
+            Assert.False(clsBranchTransactions.IsCustomerJournal(dealer.DealerId, client, reference, -12.5, "INV", "LBBonus", when.AddDays(1)));
         }
 
         [Fact]
@@ -273,7 +279,7 @@ namespace FinAdmin.Tests
 
             var none = clsBranchTransactions.GetFirearmStatus(dealer.DealerId, invoice + "Z", serial);
             Assert.Equal((0, (string)null), (none.ISID, none.SerialNumber));
-            Assert.Equal(0, clsBranchTransactions.GetFirearmStatus(NoPortDealer().DealerId, invoice, serial).ISID);
+            Assert.Throws<IndexOutOfRangeException>(() => clsBranchTransactions.GetFirearmStatus(NoPortDealer().DealerId, invoice, serial));
 
             Assert.Null(clsBranchTransactions.GetFirearmStatus(dealer.DealerId, invoice, serial + "X"));
         }

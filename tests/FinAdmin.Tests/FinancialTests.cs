@@ -91,18 +91,18 @@ namespace FinAdmin.Tests
             add(new DateTime(1991, 3, 20, 10, 0, 0), 7, 1000, 600);
             add(new DateTime(1991, 4, 30, 23, 30, 0), 7, 500, 300);   // last window minute
             add(new DateTime(1991, 3, 20), 10, 7000, 7000);          // cancelled: left out
-            add(new DateTime(1991, 4, 5), 7, 9000, 9000);            // before the 15 Apr window starts
+            add(new DateTime(1991, 4, 5), 7, 9000, 9000);            // later windows start on the 1st
             var after = clsFinancials.GetMonthlyTurnover(from);
 
             Assert.Equal(new[] { "Total Repay", "Dealer Payment" }, after.Select(r => r.Description));
             Func<Func<clsFinancials.CashFlowTransaction, double>, int, double> delta = (m, row) => m(after[row]) - m(before[row]);
             Assert.Equal(1000, delta(r => r.AmountM1, 0), 2);
-            Assert.Equal(500, delta(r => r.AmountM2, 0), 2);
+            Assert.Equal(9500, delta(r => r.AmountM2, 0), 2);
             Assert.Equal(0, delta(r => r.AmountM3, 0), 2);
-            Assert.Equal(1500, delta(r => r.AmountMTotal, 0), 2);
+            Assert.Equal(10500, delta(r => r.AmountMTotal, 0), 2);
             Assert.Equal(-600, delta(r => r.AmountM1, 1), 2);
-            Assert.Equal(-300, delta(r => r.AmountM2, 1), 2);
-            Assert.Equal(-900, delta(r => r.AmountMTotal, 1), 2);
+            Assert.Equal(-9300, delta(r => r.AmountM2, 1), 2);
+            Assert.Equal(-9900, delta(r => r.AmountMTotal, 1), 2);
         }
 
         [Fact]

@@ -62,7 +62,7 @@ namespace FinAdmin.Tests
             Assert.Equal("", "".SplitCapitalizedWords());
             Assert.Equal("Main Road", General.ToTitleCase("MAIN ROAD"));
             Assert.Equal("Hello", General.FirstLetterToUpper("hELLO"));
-            Assert.Equal("a", General.FirstLetterToUpper("A"));
+            Assert.Equal("A", General.FirstLetterToUpper("a"));
             Assert.Null(General.FirstLetterToUpper(null));
             Assert.True(General.ValidateEmail("jane.doe@example.co.za"));
             Assert.False(General.ValidateEmail("jane.doe.example"));

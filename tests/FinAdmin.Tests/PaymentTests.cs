@@ -236,6 +236,7 @@ namespace FinAdmin.Tests
             var lba = FinRows.Agreement(dealer, 7, a => a.DealerPaymentRef = "X");
             var journal = FinRows.Journal(dealer, "Lay-by Agreement", j => { j.LayByID = lba.LayById; j.Credit = amount; j.PaymentRef = "NA"; });
             FinRows.Line("PAYOUT", when.Date.AddDays(1), amount, 0);
+            FinRows.Line("PAYOUT", when.Date, amount, 0, true); // already mapped: not taken
             var line = FinRows.Line("PAYOUT", when.Date, amount, 0);
 
             Assert.True(await AddDealerPayment(lba.LayById, when));
@@ -256,6 +257,7 @@ namespace FinAdmin.Tests
                 Assert.Equal(dealer, js[1].DealerID);
                 Assert.Equal(when, js[1].JournalDate);
                 Assert.True(dc.LayByAgreements.Single(a => a.LayById == lba.LayById).DealerAmountPaid);
+                Assert.True(dc.BankStatements.Single(x => x.ID == line.ID).Mapped);
                 dc.ExecuteCommand("UPDATE BankStatement SET Mapped = 1, MappingID = 9 WHERE ID = {0}", line.ID);
             }
 

@@ -54,6 +54,22 @@ namespace FinAdmin.Tests
         }
 
         [Fact]
+        public void UserTasks_AssignmentKeepsItsKeyAndStoresItsTaskId()
+        {
+            var task = TestData.Filled(new UserTask());
+            var assigned = TestData.Filled(new UserTasksUser { UserID = 1 });
+            task.UserTasksUsers.Add(assigned);
+            TestData.Insert(task);
+
+            using (var dc = new FINDataContext())
+            {
+                var row = dc.UserTasksUsers.Single(x => x.UserTaskId == assigned.UserTaskId);
+                Assert.Equal(task.TaskId, row.TaskId);
+                Assert.Equal(task.TaskId, row.UserTask.TaskId);
+            }
+        }
+
+        [Fact]
         public void CompanyGroups_GroupsAndTheirDealers()
         {
             var group = TestData.Insert(new CompanyGroup { GroupName = TestData.Unique("Group"), SoftwarePackage = "Pkg", PrefixClient = "C", PrefixContract = "K", PrefixDealer = "D" });

@@ -687,15 +687,16 @@ namespace FinDataLib.Classes
                 {
                     int ID = dealerJournal.BankStatementID;
                     // A bank line is searched for only when the journal has none. It takes the
-                    // first line on the payment's date whose Debit equals the journal's Credit,
-                    // and if nothing matches, ID stays 0.
+                    // first unmapped line on the payment's date whose Debit equals the journal's
+                    // Credit and marks it mapped, and if nothing matches, ID stays 0.
                     if (ID == 0)
                     {
                         // PaymentDate.Date drops the time of day before comparing with
                         // TransactionDate.
-                        if (dc.BankStatements.Any(x => x.TransactionDate == PaymentDate.Date && x.Debit == dealerJournal.Credit))
+                        if (dc.BankStatements.Any(x => x.TransactionDate == PaymentDate.Date && x.Debit == dealerJournal.Credit && x.Mapped == false))
                         {
-                            ID = dc.BankStatements.Where(x => x.TransactionDate == PaymentDate.Date && x.Debit == dealerJournal.Credit).Select(x => x.ID).First();
+                            ID = dc.BankStatements.Where(x => x.TransactionDate == PaymentDate.Date && x.Debit == dealerJournal.Credit && x.Mapped == false).Select(x => x.ID).First();
+                            dc.ExecuteCommand("UPDATE BankStatement set Mapped = 1 WHERE ID = {0}", ID);
                         }
                     }
                     DealerJournal dealerJournalB = new DealerJournal();

@@ -39,7 +39,7 @@ namespace FinDataLib.Classes
             GetDebtorsReportRequest debtorsReportRequest = new GetDebtorsReportRequest();
             GetDebtorsReportResponse debtorsReportResponse = new GetDebtorsReportResponse();
 
-            FINDataContext context = new FINDataContext();
+            using FINDataContext context = new FINDataContext();
             LBConfig lBConfig = new LBConfig();
 
             lBConfig = context.LBConfigs.FirstOrDefault();
@@ -89,7 +89,7 @@ namespace FinDataLib.Classes
             GetDebtorsByDateReportRequest debtorsReportRequest = new GetDebtorsByDateReportRequest();
             GetDebtorsByDateReportResponse debtorsReportResponse = new GetDebtorsByDateReportResponse();
 
-            FINDataContext context = new FINDataContext();
+            using FINDataContext context = new FINDataContext();
             LBConfig lBConfig = new LBConfig();
 
             lBConfig = context.LBConfigs.FirstOrDefault();
@@ -133,11 +133,11 @@ namespace FinDataLib.Classes
             LayBySettlement layBySettlement = new LayBySettlement();
             GetLayBySettlementResponse getLayBySettlementResponse = new GetLayBySettlementResponse();
             GetLayBySettlementRequest getLayBySettlementRequest = new GetLayBySettlementRequest();
-            FINDataContext context = new FINDataContext();
+            using FINDataContext context = new FINDataContext();
             LBConfig lBConfig = new LBConfig();
             string apiKey = "";
 
-            FINDataContext context2 = new FINDataContext();
+            using FINDataContext context2 = new FINDataContext();
             LBConfig lBConfig2 = new LBConfig();
             // Reads the first LBConfigs row; if the table has no row, reading APIKey throws.
             lBConfig2 = context2.LBConfigs.FirstOrDefault();
@@ -171,7 +171,7 @@ namespace FinDataLib.Classes
             GetBranchStatsRequest debtorsReportRequest = new GetBranchStatsRequest();
             GetBranchStatsResponse debtorsReportResponse = new GetBranchStatsResponse();
 
-            FINDataContext context = new FINDataContext();
+            using FINDataContext context = new FINDataContext();
             LBConfig lBConfig = new LBConfig();
 
             lBConfig = context.LBConfigs.FirstOrDefault();
@@ -217,7 +217,7 @@ namespace FinDataLib.Classes
             GetAgedDebtorsReportRequest debtorsReportRequest = new GetAgedDebtorsReportRequest();
             GetAgedDebtorsReportResponse debtorsReportResponse = new GetAgedDebtorsReportResponse();
 
-            FINDataContext context = new FINDataContext();
+            using FINDataContext context = new FINDataContext();
             LBConfig lBConfig = new LBConfig();
 
             lBConfig = context.LBConfigs.FirstOrDefault();
