@@ -954,8 +954,8 @@ namespace FinDataLib
                 foreach (var Item in TheList)
                 {
                     // DiscOnMUP is rounded to 2 decimals and newBonus to 4 before they go into the
-                    // command's parameters, so 12.3456 becomes 12.35 and 1.234567 becomes 1.2346. A row
-                    // whose LayById matches no agreement updates nothing.
+                    // command's parameters, so 12.3456 becomes 12.35 and 1.234567 becomes 1.2346.
+                    // A row whose LayById matches no agreement updates nothing.
                     DB.ExecuteCommand("UPDATE LayByAgreement set DiscountOnMarkup = {0}, WMMoolahPayable = {1} WHERE LayByID  = {2}", Math.Round((double)Item.DiscOnMUP, 2), Math.Round((double)Item.newBonus, 4), Item.LayById);
                 }
             }

@@ -411,8 +411,8 @@ namespace FinDataLib
 
         /// <summary>
         /// True when a branch journal matches on trimmed client code, amount, description,
-        /// reference, invoice reference and journal date. Amounts are compared as exact doubles, so a value that
-        /// differs only in a late decimal counts as new.
+        /// reference, invoice reference and journal date. Amounts are compared as exact doubles, so
+        /// a value that differs only in a late decimal counts as new.
         /// </summary>
         public static bool IsCustomerJournal(int DealerId, string CustomerNumber, string Reference, double Amount, string RefInv, string JournalDesc, DateTime JournalDate)
         {
@@ -471,8 +471,8 @@ namespace FinDataLib
         /// Looks up a firearm's branch inventory serial record through the invoice serial that
         /// links invoice and serial number. The invoice number must match exactly, while the serial
         /// is compared upper-cased, so 'ab12' finds 'AB12'. With no match, a new empty
-        /// InventorySerialNumber is returned; any error reaches the caller. When the invoice serial has no linked records,
-        /// the result is null.
+        /// InventorySerialNumber is returned; any error reaches the caller. When the invoice serial
+        /// has no linked records, the result is null.
         /// </summary>
         public static InventorySerialNumber GetFirearmStatus(int DealerID, string InvoiceNumber, string SerialNumber)
         {
