@@ -99,11 +99,7 @@ namespace FinAdmin
         /// </summary>
         public static string ToTitleCase(string str)
         {
-            string result = str;
-
-            result = CultureInfo.CurrentCulture.TextInfo.ToTitleCase(str.ToLower());
-
-            return result;
+            return CultureInfo.CurrentCulture.TextInfo.ToTitleCase(str.ToLower());
         }
 
         public static string FirstLetterToUpper(string str)

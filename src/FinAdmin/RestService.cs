@@ -59,8 +59,7 @@ namespace FinAdmin
         /// </summary>
         public static string BuildDealerStatusUpdate(RestClasses.DealerStatusUpdateRequest request)
         {
-            var converted = String.Empty;
-            return converted = JsonConvert.SerializeObject(request);
+            return JsonConvert.SerializeObject(request);
         }
         
 
@@ -73,9 +72,9 @@ namespace FinAdmin
 
             try
             {
-                string updateDelStatus = BuildUpdateDealer(request);
+                string dealerUpdateReq = BuildUpdateDealer(request);
 
-                return await GetResponse<DealerUpdateResponse>(Constants.DealersURL + "UpdateDealer?dealerUpdate=" + Uri.EscapeDataString(updateDelStatus));
+                return await GetResponse<DealerUpdateResponse>(Constants.DealersURL + "UpdateDealer?dealerUpdate=" + Uri.EscapeDataString(dealerUpdateReq));
             }
             catch (Exception ex)
             {
@@ -90,8 +89,7 @@ namespace FinAdmin
         /// </summary>
         public static string BuildUpdateDealer(RestClasses.DealerUpdateRequest request)
         {
-            var converted = String.Empty;
-            return converted = JsonConvert.SerializeObject(request);
+            return JsonConvert.SerializeObject(request);
         }
                
 
@@ -115,22 +113,21 @@ namespace FinAdmin
 
                 // The request is a GET with no body, so everything the service needs must already
                 // be in weburl.
-                using HttpResponseMessage response2 = await httpClient.GetAsync(weburl);
+                using HttpResponseMessage response = await httpClient.GetAsync(weburl);
 
                 // Only 200 counts as success. Any other status, including other 2xx codes such as
                 // 204, skips this block without an exception and reaches the final return null.
                 // For example, a 500 reply gives the same null as a malformed body.
-                if (response2.StatusCode == HttpStatusCode.OK)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     // Result waits for the body on the current thread. A failure while reading
                     // raises an AggregateException, which the outer catch turns into null.
-                    string responseString = response2.Content.ReadAsStringAsync().Result;
+                    string responseString = response.Content.ReadAsStringAsync().Result;
                     try
                     {
                         // A body that is not JSON, or does not fit T's shape, throws here and
                         // gives null. A body holding the literal null also deserializes to null.
-                        var  getListResp = JsonConvert.DeserializeObject<T>(responseString);
-                        return getListResp;
+                        return JsonConvert.DeserializeObject<T>(responseString);
                     }
                     catch (Exception)
                     {
@@ -190,8 +187,7 @@ namespace FinAdmin
 
         public static string BuildStatementRequest(RestClasses.GetLayByStatementRequest request)
         {
-            var converted = String.Empty;
-            return converted = JsonConvert.SerializeObject(request);
+            return JsonConvert.SerializeObject(request);
         }
 
         /// <summary>
@@ -216,8 +212,7 @@ namespace FinAdmin
 
         public static string BuildSettlementRequest(RestClasses.GetLayBySettlementRequest request)
         {
-            var converted = String.Empty;
-            return converted = JsonConvert.SerializeObject(request);
+            return JsonConvert.SerializeObject(request);
         }
 
         /// <summary>
@@ -242,8 +237,7 @@ namespace FinAdmin
 
         public static string BuildAgreementListRequest(RestClasses.GetLayByListRequest request)
         {
-            var converted = String.Empty;
-            return converted = JsonConvert.SerializeObject(request);
+            return JsonConvert.SerializeObject(request);
         }
 
         /// <summary>
@@ -268,8 +262,7 @@ namespace FinAdmin
 
         public static string BuildDebtorsReportRequest(RestClasses.GetDebtorsReportRequest request)
         {
-            var converted = String.Empty;
-            return converted = JsonConvert.SerializeObject(request);
+            return JsonConvert.SerializeObject(request);
         }
 
         /// <summary>
@@ -294,8 +287,7 @@ namespace FinAdmin
 
         public static string BuildDebtorsByDateReportRequest(RestClasses.GetDebtorsByDateReportRequest request)
         {
-            var converted = String.Empty;
-            return converted = JsonConvert.SerializeObject(request);
+            return JsonConvert.SerializeObject(request);
         }
         /// <summary>
         /// Fetches the debtors non-payment report. The endpoint and parameter text must match the
@@ -319,8 +311,7 @@ namespace FinAdmin
 
         public static string BuildDebtorsNonPaymentReportRequest(RestClasses.GetDebtorsNonPaymentReportRequest request)
         {
-            var converted = String.Empty;
-            return converted = JsonConvert.SerializeObject(request);
+            return JsonConvert.SerializeObject(request);
         }
         /// <summary>
         /// Fetches the aged debtors report through agedDebtorsReportRequest on the agreement base
@@ -344,8 +335,7 @@ namespace FinAdmin
 
         public static string BuildAgedDebtorsReportRequest(RestClasses.GetAgedDebtorsReportRequest request)
         {
-            var converted = String.Empty;
-            return converted = JsonConvert.SerializeObject(request);
+            return JsonConvert.SerializeObject(request);
         }
 
         /// <summary>
@@ -370,8 +360,7 @@ namespace FinAdmin
 
         public static string BuildActiveContratSummaryReportRequest(RestClasses.GetActiveContratSummaryRequest request)
         {
-            var converted = String.Empty;
-            return converted = JsonConvert.SerializeObject(request);
+            return JsonConvert.SerializeObject(request);
         }
 
         /// <summary>
@@ -395,8 +384,7 @@ namespace FinAdmin
 
         public static string BuildAgreementsToPayReportRequest(RestClasses.GetBranchAgreementsToPayRequest request)
         {
-            var converted = String.Empty;
-            return converted = JsonConvert.SerializeObject(request);
+            return JsonConvert.SerializeObject(request);
         }
 
         /// <summary>
@@ -421,8 +409,7 @@ namespace FinAdmin
 
         public static string BuildPromotionRequest(RestClasses.GetPromotionClientsRequest request)
         {
-            var converted = String.Empty;
-            return converted = JsonConvert.SerializeObject(request);
+            return JsonConvert.SerializeObject(request);
         }
 
         /// <summary>
@@ -446,8 +433,7 @@ namespace FinAdmin
 
         public static string BuildEarlySettleClientsRequest(RestClasses.GetEarlySettleClientsRequest request)
         {
-            var converted = String.Empty;
-            return converted = JsonConvert.SerializeObject(request);
+            return JsonConvert.SerializeObject(request);
         }
 
 
@@ -473,8 +459,7 @@ namespace FinAdmin
 
         public static string BuildBranchReportRequest(RestClasses.GetBranchStatsRequest request)
         {
-            var converted = String.Empty;
-            return converted = JsonConvert.SerializeObject(request);
+            return JsonConvert.SerializeObject(request);
         }
 
         /// <summary>
@@ -499,8 +484,7 @@ namespace FinAdmin
 
         public static string BuildBranchPaymentBalanceRequest(RestClasses.GetBranchPaymentBalanceRequest request)
         {
-            var converted = String.Empty;
-            return converted = JsonConvert.SerializeObject(request);
+            return JsonConvert.SerializeObject(request);
         }
 
 
@@ -526,8 +510,7 @@ namespace FinAdmin
 
         public static string BuildVATReportRequest(RestClasses.GetVATReportRequest request)
         {
-            var converted = String.Empty;
-            return converted = JsonConvert.SerializeObject(request);
+            return JsonConvert.SerializeObject(request);
         }
 
         /// <summary>
@@ -551,8 +534,7 @@ namespace FinAdmin
 
         public static string BuildVATPaidReportRequest(RestClasses.GetVATPaidReportRequest request)
         {
-            var converted = String.Empty;
-            return converted = JsonConvert.SerializeObject(request);
+            return JsonConvert.SerializeObject(request);
         }
 
         /// <summary>
@@ -579,8 +561,7 @@ namespace FinAdmin
         /// </summary>
         public static string BuildVATPayableReportRequest(RestClasses.GetVATPayableRequest request)
         {
-            var converted = String.Empty;
-            return converted = JsonConvert.SerializeObject(request);
+            return JsonConvert.SerializeObject(request);
         }
     }
 }

@@ -32,7 +32,7 @@ namespace FinAdmin
 
                 // RowType.Name is the mapped entity class name, not the database table name, so
                 // TableName holds the class name.
-                tblCol.TableName = item.RowType.Name; ;
+                tblCol.TableName = item.RowType.Name;
 
                 List<ColumnName> colList = new List<ColumnName>();
 
