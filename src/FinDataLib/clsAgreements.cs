@@ -147,7 +147,7 @@ namespace FinDataLib
 
                 // Values 0 to 14 match one status. A value of 15 (AgreementStatus.All) or higher
                 // skips the status filter.
-                if (StatusFilter < 15)
+                if (StatusFilter < (int)AgreementStatus.All)
                     predicate1 = predicate1.And(I => I.LayByStatusId == StatusFilter);
 
                 if (!AllBranchFilter)
@@ -176,7 +176,7 @@ namespace FinDataLib
                 // then sorted by agreement number.
                 T = DB.LayByAgreements.Where(predicate1).Select(T => new AgreementLookupList
                 {
-                    DealerID = (int)T.DealerId,
+                    DealerID = T.DealerId,
                     AgreementNumber = T.AgreementNumber,
                     ClientSurname = clsClientUsers.GetClientSurnameAndName(T.ClientUserID),
                     ClientID = clsClientUsers.GetClientID(T.ClientUserID),
@@ -292,14 +292,14 @@ namespace FinDataLib
                 //Add note
                 var AgreementNote = Lby.Comments;
                 //Pull comment entry from layby agreement
-                String Sb = $"Pre-Release Allowed.";
+                String NoteText = $"Pre-Release Allowed.";
                 // The note is prefixed with the upper-cased user name and today's short date, each
                 // part separated by " : ", and the text "Pre-Release Allowed." comes last.
-                Sb = Username.ToUpper() + " : " + DateTime.Now.ToShortDateString() + " : " + Sb;
+                NoteText = Username.ToUpper() + " : " + DateTime.Now.ToShortDateString() + " : " + NoteText;
                 // A null Comments value gives an empty builder. AppendLine ends the note with a
                 // line break, so the next note starts on its own line.
                 var sb = new System.Text.StringBuilder(AgreementNote);
-                sb.AppendLine(Sb);
+                sb.AppendLine(NoteText);
                 // The {0} and {1} placeholders are sent as SQL parameters, so the note text is not
                 // spliced into the command.
                 DB.ExecuteCommand("UPDATE LayByAgreement set Comments = {0} WHERE LayById = {1}", sb.ToString(), LayByID);
@@ -316,7 +316,7 @@ namespace FinDataLib
                 Not.DateFinalized = DateTime.Now;
                 Not.DealerID = DealerID;
                 Not.LayByID = LayByID;
-                Not.NotificationType = 11;
+                Not.NotificationType = (int)FinAdmin.RestClasses.NotificationTypes.AllowPreRelease;
                 Not.RecordID = 0;
 
                 // The two direct UPDATEs have already run by this point, so a failure in this
@@ -567,7 +567,6 @@ namespace FinDataLib
         }
         public static List<BSMapping> LoadMappings()
         {
-            var T = new List<BSMapping>();
             var DB = new FINDataContext();
 
             // Returns only the headers with CDG "D", the type that CreateClientMapping writes,
@@ -757,7 +756,7 @@ namespace FinDataLib
                 T = DB.LayByAgreements.Select(x => new AgreementLookupList
                 {
                     LayById = x.LayById,
-                    DealerID = (int)x.DealerId,
+                    DealerID = x.DealerId,
                     AgreementNumber = x.AgreementNumber,
                     ClientSurname = x.ClientUser.LastName + ", " + x.ClientUser.FirstName,
                     ClientID = x.ClientUser.IdNumber,
@@ -774,18 +773,13 @@ namespace FinDataLib
         /// </summary>
         public async static Task<GetLayBySettlementResponse> GetSettlementAsync(int LayById)
         {
-            var T = new GetLayBySettlementResponse();
-            var request = new GetLayBySettlementRequest();
-            var layBySettlement = new LayBySettlement();
-            using FINDataContext DB = new FINDataContext();
-            LBConfig LBP = new LBConfig();
             string ApiKey = "";
 
-            using FINDataContext DBS = new FINDataContext();
+            using FINDataContext DB = new FINDataContext();
             // The API key comes from the first LBConfig row. The request also carries the
             // agreement ID and the logged-in user name.
-            LBConfig LBPS = new LBConfig(); LBPS = DBS.LBConfigs.FirstOrDefault();
-            ApiKey = LBPS.APIKey;
+            LBConfig LBP = new LBConfig(); LBP = DB.LBConfigs.FirstOrDefault();
+            ApiKey = LBP.APIKey;
 
             var req = new GetLayBySettlementRequest();
             req.ApiKey = ApiKey; req.LayById = LayById; req.ByUser = FinAdmin.PubClass.UserName;
@@ -807,7 +801,6 @@ namespace FinDataLib
         /// </summary>
         public static async Task<GetLayBySettlementResponse> GetSettlementR(GetLayBySettlementRequest request)
         {
-            var T = new GetLayBySettlementResponse();
             // Returns whatever FinAdmin.RestService.RequestSettlement yields, and
             // GetSettlementAsync checks that result for null.
             return await FinAdmin.RestService.RequestSettlement(request);
@@ -827,7 +820,7 @@ namespace FinDataLib
                 var predicate1 = PredicateBuilder.True<LayByAgreement>();
 
                 //Status filter
-                if (StatusFilter < 15)
+                if (StatusFilter < (int)AgreementStatus.All)
                     predicate1 = predicate1.And(I => I.LayByStatusId == StatusFilter);
 
                 //Dealer branch filter
@@ -889,7 +882,7 @@ namespace FinDataLib
                 T = DB.LayByAgreements.Where(predicate1).Select(T => new FinAdmin.RestClasses.AgreementLookupList
                 {
                     LayById = T.LayById,
-                    DealerId = (int)T.DealerId,
+                    DealerId = T.DealerId,
                     AgreementNumber = T.AgreementNumber,
                     ClientSurname = clsClientUsers.GetClientSurnameAndName(T.ClientUserID),
                     ClientID = clsClientUsers.GetClientID(T.ClientUserID),

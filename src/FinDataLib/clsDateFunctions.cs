@@ -48,18 +48,17 @@ namespace FinDataLib
             return Convert.ToInt32(y + m + d);
         }
         /// <summary>
-        /// Counts whole years from birthDate to the reference date passed as Birthday. The year
+        /// Counts whole years from birthDate to referenceDate. The year
         /// difference drops by one when the reference month and day fall before the birth month and
         /// day, e.g. birth month 6 day 15 against month 6 day 14 ten years on gives 9. A reference
         /// earlier than birthDate gives zero or a negative number rather than an error.
         /// </summary>
-        public static int GetAge(DateTime birthDate, DateTime Birthday)
+        public static int GetAge(DateTime birthDate, DateTime referenceDate)
         {
 
-            DateTime eightyYearsFromNow = Birthday;
-            int age = eightyYearsFromNow.Year - birthDate.Year;
+            int age = referenceDate.Year - birthDate.Year;
 
-            if (eightyYearsFromNow.Month < birthDate.Month || (eightyYearsFromNow.Month == birthDate.Month && eightyYearsFromNow.Day < birthDate.Day))
+            if (referenceDate.Month < birthDate.Month || (referenceDate.Month == birthDate.Month && referenceDate.Day < birthDate.Day))
             {
                 age--;
             }
@@ -78,8 +77,8 @@ namespace FinDataLib
             int y = Convert.ToInt32(ID.Substring(0, 2));
             int m = Convert.ToInt32(ID.Substring(2, 2));
             int d = Convert.ToInt32(ID.Substring(4, 2));
-            int Calculate = Convert.ToInt32(DateTime.Now.Year.ToString().Substring(2, 2));
-            int Century = (y < Calculate) ? 20 : 19;
+            int currentYY = Convert.ToInt32(DateTime.Now.Year.ToString().Substring(2, 2));
+            int Century = (y < currentYY) ? 20 : 19;
             var dt = new DateTime((Century * 100 + y), m, d, 0, 0, 0); return dt;
 
         }
@@ -103,9 +102,8 @@ namespace FinDataLib
         public static YearsMonths YearMonthDiff(DateTime startDate, DateTime endDate)
         {
             int months = (endDate.Year * 12 + endDate.Month) - (startDate.Year * 12 + startDate.Month) + 1;
-            // months / 12 is already integer division, so Math.Floor leaves it unchanged; 27
-            // months gives 2 years and 3 extra months.
-            int years = System.Convert.ToInt32(Math.Floor((decimal)(months / 12)));
+            // Integer division; 27 months gives 2 years and 3 extra months.
+            int years = months / 12;
             int extramonths = months % 12;
             return new YearsMonths { TotalMonths = months, Years = years, Months = extramonths };
         }

@@ -97,8 +97,8 @@ namespace FinDataLib
                 {
                     DJ.Credit = (DJ.Credit * -1);
                 }
-                Db = Math.Round(Convert.ToDouble(DJ.Debit), 2);
-                Cr = Math.Round(Convert.ToDouble(DJ.Credit), 2);
+                Db = Math.Round(DJ.Debit, 2);
+                Cr = Math.Round(DJ.Credit, 2);
                 // The first row starts from zero; Bal is still 0 here, so this gives the same
                 // value the general branch would.
                 if (cntr == 1)

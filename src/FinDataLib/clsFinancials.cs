@@ -182,7 +182,6 @@ public static List<clsFinancials.CashFlowTransaction> GetMonthlyTurnover(DateTim
             // Number of monthly windows the loop fills. YearMonthDiff counts both end months, so it
             // reports 13 for the one-year span and Months is 12, covering cases 0 to 11.
             int Months = clsDateFunctions.YearMonthDiff(FromDate, FromDate.AddYears(1)).TotalMonths-1;
-            int Months2 = clsDateFunctions.YearMonthDiff((FromDate.AddYears(1)), DateTime.Now).TotalMonths;
             DateTime StartDate = FromDate;
             DateTime EndDate = DateTime.Now;
 
@@ -200,7 +199,7 @@ public static List<clsFinancials.CashFlowTransaction> GetMonthlyTurnover(DateTim
               // Runs a single query for agreements created from FromDate through one year later,
               // inclusive, skipping status 10, and materialises it with ToList. The per-month
               // filtering below then runs over this list in memory.
-              LayByTransactions = dc.LayByAgreements.Where(x => x.CreateDate >= StartDate && x.CreateDate <= StartDate.AddYears(1) && x.LayByStatusId != 10).Select(x => new clsFinancials.LayByTransaction
+              LayByTransactions = dc.LayByAgreements.Where(x => x.CreateDate >= StartDate && x.CreateDate <= StartDate.AddYears(1) && x.LayByStatusId != (int)clsAgreements.AgreementStatus.Cancelled).Select(x => new clsFinancials.LayByTransaction
                 {
                     
                     CreateDate = x.CreateDate,
@@ -219,11 +218,8 @@ public static List<clsFinancials.CashFlowTransaction> GetMonthlyTurnover(DateTim
                     
                 }).ToList() ;
 
-                int Count1 = LayByTransactions.Count();
-
                 // Both report rows are zeroed before the loop, because the switch writes only one
                 // month column per pass and AmountMTotal is added to, not assigned.
-                TotalRepaybyCFT = new CashFlowTransaction();
                 TotalRepaybyCFT = new CashFlowTransaction();
                 TotalRepaybyCFT.DealerID = 0;
                 TotalRepaybyCFT.Debit = true;
@@ -242,7 +238,6 @@ public static List<clsFinancials.CashFlowTransaction> GetMonthlyTurnover(DateTim
                 TotalRepaybyCFT.AmountM11 = 0;
                 TotalRepaybyCFT.AmountM12 = 0;
                 TotalRepaybyCFT.AmountMTotal = 0;
-                DealerPaidbyCFT = new CashFlowTransaction();
                 DealerPaidbyCFT = new CashFlowTransaction();
                 DealerPaidbyCFT.DealerID = 0;
                 DealerPaidbyCFT.Debit = true;
@@ -263,11 +258,6 @@ public static List<clsFinancials.CashFlowTransaction> GetMonthlyTurnover(DateTim
                 DealerPaidbyCFT.AmountMTotal = 0;
 
 
-
-                CashFlowTransaction drUpdt1 = new CashFlowTransaction();
-                CashFlowTransaction drUpdt2 = new CashFlowTransaction();
-                CashFlowTransaction drUpdt3 = new CashFlowTransaction();
-                CashFlowTransaction drUpdt4 = new CashFlowTransaction();
 
                 // Each pass handles one window, from StartDate up to the last day of StartDate's
                 // month, then moves StartDate on to the first of the next month.
@@ -403,7 +393,6 @@ public static List<clsFinancials.CashFlowTransaction> GetMonthlyTurnover(DateTim
 public static List<clsFinancials.CashFlowTransaction> GetCashFlow(DateTime FromDate)
         {
             int Months = clsDateFunctions.YearMonthDiff(FromDate, FromDate.AddYears(1)).TotalMonths-1;
-            int Months2 = clsDateFunctions.YearMonthDiff((FromDate.AddYears(1)), DateTime.Now).TotalMonths;
             DateTime StartDate = FromDate;
             DateTime EndDate = DateTime.Now;
 
@@ -422,7 +411,7 @@ public static List<clsFinancials.CashFlowTransaction> GetCashFlow(DateTime FromD
                 // Unlike the turnover query, there is no CreateDate filter here. FinalInstDate is
                 // computed as FirstInstallmentDate plus Terms months; for example, a first
                 // instalment on 10 Mar with 3 terms gives 10 Jun.
-                LayByTransactions = dc.LayByAgreements.Where(x =>  x.LayByStatusId != 10).Select(x => new clsFinancials.LayByTransaction
+                LayByTransactions = dc.LayByAgreements.Where(x =>  x.LayByStatusId != (int)clsAgreements.AgreementStatus.Cancelled).Select(x => new clsFinancials.LayByTransaction
                 {
                     
                     CreateDate = x.CreateDate,
@@ -440,9 +429,6 @@ public static List<clsFinancials.CashFlowTransaction> GetCashFlow(DateTime FromD
                     
                 }).ToList() ;
 
-                int Count1 = LayByTransactions.Count();
-
-                MonthlyPaymentsbyCFT = new CashFlowTransaction();
                 MonthlyPaymentsbyCFT = new CashFlowTransaction();
                 MonthlyPaymentsbyCFT.DealerID = 0;
                 MonthlyPaymentsbyCFT.Debit = true;
@@ -462,9 +448,6 @@ public static List<clsFinancials.CashFlowTransaction> GetCashFlow(DateTime FromD
                 MonthlyPaymentsbyCFT.AmountM12 = 0;
                 MonthlyPaymentsbyCFT.AmountMTotal = 0;
             
-
-
-                CashFlowTransaction drUpdt1 = new CashFlowTransaction();
 
 
                 // First of three passes over the same windows. Each pass advances StartDate, so
@@ -534,7 +517,6 @@ public static List<clsFinancials.CashFlowTransaction> GetCashFlow(DateTime FromD
                     
                 }
 
-                XFeePaymentsbyCFT = new CashFlowTransaction();
                 XFeePaymentsbyCFT = new CashFlowTransaction();
                 XFeePaymentsbyCFT.DealerID = 0;
                 XFeePaymentsbyCFT.Debit = true;
@@ -625,7 +607,6 @@ public static List<clsFinancials.CashFlowTransaction> GetCashFlow(DateTime FromD
 
                 }
 
-                LoyaltyPaymentsbyCFT = new CashFlowTransaction();
                 LoyaltyPaymentsbyCFT = new CashFlowTransaction();
                 LoyaltyPaymentsbyCFT.DealerID = 0;
                 LoyaltyPaymentsbyCFT.Debit = true;
@@ -806,7 +787,7 @@ public static List<clsFinancials.DealerJournalPaymentProcess> GetDealerJournals(
                         Posted = item.Posted,
                         ByUser = item.ByUser,
                         BankStatementID = item.BankStatementID,
-                        IsDue = (LayByStatusID == 7) ? true : false,
+                        IsDue = (LayByStatusID == (int)clsAgreements.AgreementStatus.Active) ? true : false,
                         Status = clsGeneral.SplitOnCapitalLetters3(clsEnums.GetEnumValue<clsAgreements.AgreementStatus>(LayByStatusID).ToString()),
                         ClientName = ClientName
 
@@ -879,7 +860,7 @@ public static List<clsFinancials.DealerJournalPaymentProcess> GetDealerJournals(
                         Posted = item.Posted,
                         ByUser = item.ByUser,
                         BankStatementID = item.BankStatementID,
-                        IsDue = (LayByStatusID == 7) ? true : false,
+                        IsDue = (LayByStatusID == (int)clsAgreements.AgreementStatus.Active) ? true : false,
                         Status = clsGeneral.SplitOnCapitalLetters3(clsEnums.GetEnumValue<clsAgreements.AgreementStatus>(LayByStatusID).ToString()),
                         ClientName = ClientName
 
@@ -900,7 +881,6 @@ public static List<clsFinancials.DealerJournalPaymentProcess> GetDealerJournals(
     public static List<clsFinancials.BankStatementPaymentProcess> GetBankStatements(int dealerID, DateTime FromDate)
     {
         List<clsFinancials.BankStatementPaymentProcess> BankStatementPayments = new List<BankStatementPaymentProcess>();
-        List<BankStatement> BankStatements = new List<BankStatement>();
         using (FINDataContext dc = new FINDataContext())
         {
             // The dealer code is the only link between a statement line and a dealer; the first
@@ -936,7 +916,6 @@ public static List<clsFinancials.DealerJournalPaymentProcess> GetDealerJournals(
   public static List<clsFinancials.BankStatementPaymentProcess> GetBankStatementsDebits(int dealerID, DateTime FromDate, double Amount)
     {
         List<clsFinancials.BankStatementPaymentProcess> BankStatementPayments = new List<BankStatementPaymentProcess>();
-        List<BankStatement> BankStatements = new List<BankStatement>();
         using (FINDataContext dc = new FINDataContext())
         {
             string MappingString = dc.DealerInfos.Where(x => x.DealerId == dealerID).Select(x=> x.FADealerCode).FirstOrDefault();
@@ -971,7 +950,6 @@ public static List<clsFinancials.DealerJournalPaymentProcess> GetDealerJournals(
     public static List<clsFinancials.BankStatementPaymentProcess> GetBankStatementsCredit(int LayById, DateTime FromDate, double Amount)
     {
         List<clsFinancials.BankStatementPaymentProcess> BankStatementPayments = new List<BankStatementPaymentProcess>();
-        List<BankStatement> BankStatements = new List<BankStatement>();
         using (FINDataContext dc = new FINDataContext())
         {
             
@@ -1048,7 +1026,6 @@ public static List<clsFinancials.BankStatementPaymentProcess> GetPaymentBankStat
         BankStatement BankStatement = new BankStatement();
         using (FINDataContext dc = new FINDataContext())
             {
-            int DealerJournalref = 0;
               
                     BankStatement = new BankStatement();
                     // As in the list overload, a missing statement ID leaves BankStatement null,
