@@ -106,7 +106,7 @@ namespace FinDataLib
                 using System.Net.Sockets.TcpClient clientSocket = new System.Net.Sockets.TcpClient();
                 IAsyncResult result = clientSocket.BeginConnect(_HostURI, _PortNumber, null, null);
 
-                bool success = result.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(2));
+                result.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(2));
 
                 if (!clientSocket.Connected)
                 {

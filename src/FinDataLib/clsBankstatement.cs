@@ -29,11 +29,7 @@ namespace FinDataLib
                 try
                 {
                  DevExpress.Data.CurrencyDataController.DisableThreadingProblemsDetection = true;
-                  BankStatement  BankStatement = new BankStatement();
-
-                    BankStatement = BS;
-
-                    context.BankStatements.InsertOnSubmit(BankStatement);
+                    context.BankStatements.InsertOnSubmit(BS);
                     context.SubmitChanges();
                 }
                 catch (Exception)

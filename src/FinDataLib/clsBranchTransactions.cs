@@ -55,7 +55,7 @@ namespace FinDataLib
                 using TcpClient client = new TcpClient();
                 IAsyncResult result = client.BeginConnect(_HostURI, _PortNumber, null, null);
 
-                var success = result.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(2));
+                result.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(2));
                 if (!client.Connected)
                 {
                     return false;
@@ -206,7 +206,7 @@ namespace FinDataLib
             {
                 // The customer entry carries the agreement number as Reference and the invoice as
                 // RefInv, with the amount rounded to two places and negated.
-                InsertCustJournal(DealerId, layByAgreement.CustomerNumber.ToUpper().Trim(), DateTime.Now, "LBBonus", layByAgreement.AgreementNumber, Convert.ToDouble(Math.Round(FrontEndCrCreditAmount, 2)) * -1, layByAgreement.InvoiceNumber, "PFLayBy", 0, "PFL", false);
+                InsertCustJournal(DealerId, layByAgreement.CustomerNumber.ToUpper().Trim(), DateTime.Now, "LBBonus", layByAgreement.AgreementNumber, Math.Round(FrontEndCrCreditAmount, 2) * -1, layByAgreement.InvoiceNumber, "PFLayBy", 0, "PFL", false);
                 //reverse the invoice
 
                 //IMPORTANT // the bonus creditor number will now be stored on the dealer table as DebtorsNumber, so retrieve it.  
@@ -214,7 +214,7 @@ namespace FinDataLib
                 // The matching positive entry is keyed by the invoice number and
                 // 'invoice/agreement', so its duplicate check runs independently of the customer
                 // entry's.
-                InsertCustJournal(DealerId, BonusCreditorsNumber, DateTime.Now, "LBBonus", layByAgreement.InvoiceNumber, Convert.ToDouble(Math.Round(FrontEndCrCreditAmount, 2)), layByAgreement.InvoiceNumber + "/" + layByAgreement.AgreementNumber, "PFLayBy", 0, "PFL", false);
+                InsertCustJournal(DealerId, BonusCreditorsNumber, DateTime.Now, "LBBonus", layByAgreement.InvoiceNumber, Math.Round(FrontEndCrCreditAmount, 2), layByAgreement.InvoiceNumber + "/" + layByAgreement.AgreementNumber, "PFLayBy", 0, "PFL", false);
                 // A failed branch journal throws out of InsertCustJournal, so these head office
                 // rows are written only when the branch journals were.
                 using (FINDataContext FINContext = new FINDataContext())
@@ -289,7 +289,7 @@ namespace FinDataLib
                 LBA.TransSettleDate = DateTime.Now;
                 LBA.TransItemReleased = true;
                 LBA.TransItemReleaseDate = DateTime.Now;
-                LBA.LayByStatusId = 13; //Paid Ad
+                LBA.LayByStatusId = (int)clsAgreements.AgreementStatus.Released; //Paid Ad
                 LBA.WMMoolahPaid = true;
                 LBA.WMMoolahPaymentDate = DateTime.Now;
                 LBA.WMMoolahPaymentMethod = "BT";
@@ -316,12 +316,12 @@ namespace FinDataLib
         {
             if (Amount > 0)
             {
-                InsertCustJournal(DealerId, layByAgreement.CustomerNumber.ToUpper().Trim(), DateTime.Now, "LBBonus", layByAgreement.AgreementNumber, Convert.ToDouble(Math.Round(Amount, 2)) * -1, layByAgreement.InvoiceNumber, "PFLayBy", 0, "PFL", false);
+                InsertCustJournal(DealerId, layByAgreement.CustomerNumber.ToUpper().Trim(), DateTime.Now, "LBBonus", layByAgreement.AgreementNumber, Math.Round(Amount, 2) * -1, layByAgreement.InvoiceNumber, "PFLayBy", 0, "PFL", false);
                 //reverse the invoice
 
                 //IMPORTANT // the bonus creditor number will now be stored on the dealer table as DebtorsNumber, so retrieve it.  
                 string BonusCreditorsNumber = clsDealers.GetDealerDebtorsNumber(DealerId);
-                InsertCustJournal(DealerId, BonusCreditorsNumber, DateTime.Now, "LBBonus", layByAgreement.InvoiceNumber, Convert.ToDouble(Math.Round(Amount, 2)), layByAgreement.InvoiceNumber + "/" + layByAgreement.AgreementNumber, "PFLayBy", 0, "PFL", false);
+                InsertCustJournal(DealerId, BonusCreditorsNumber, DateTime.Now, "LBBonus", layByAgreement.InvoiceNumber, Math.Round(Amount, 2), layByAgreement.InvoiceNumber + "/" + layByAgreement.AgreementNumber, "PFLayBy", 0, "PFL", false);
 
                 using (FINDataContext FINContext = new FINDataContext())
                 {

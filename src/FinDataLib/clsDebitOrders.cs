@@ -94,10 +94,10 @@ namespace FinDataLib
                         // InstalmentMethod 0 marks debit-order agreements and 1 bank-transfer
                         // ones; the other payment methods keep every active agreement whatever
                         // its method.
-                        expressionD = expressionD.And(I => I.InstalmentMethod == 0);
+                        expressionD = expressionD.And(I => I.InstalmentMethod == (int)clsAgreements.PaymentMethod.DebitOrder);
                         break;
                     case clsAgreements.PaymentMethod.BankTransfer:
-                        expressionD = expressionD.And(I => I.InstalmentMethod == 1);
+                        expressionD = expressionD.And(I => I.InstalmentMethod == (int)clsAgreements.PaymentMethod.BankTransfer);
                         break;
                     case clsAgreements.PaymentMethod.DealerPay:
                         break;
@@ -188,9 +188,7 @@ namespace FinDataLib
                             DO.TermsPaid = 0;
                             DO.TotalOutstanding = 0;
                             DO.TotalPaid = 0;
-                            // Convert.ToInt32 throws when Installment holds a value it cannot
-                            // convert.
-                            DO.InstNumber = Convert.ToInt32(I.Installment);
+                            DO.InstNumber = I.Installment;
                             DL.Add(DO);
                         }
 

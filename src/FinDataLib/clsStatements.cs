@@ -16,7 +16,7 @@ namespace FinDataLib
             using (FINDataContext db = new FINDataContext())
             {
 
-                foreach (var item in db.LayByAgreements.Where(x => x.LayByStatusId == 7 && x.InstalmentMethod == (int)clsAgreements.PaymentMethod.BankTransfer && x.FirstInstallmentDate <= DueDate && x.FinalInstallmentDate >= DueDate).ToList())
+                foreach (var item in db.LayByAgreements.Where(x => x.LayByStatusId == (int)clsAgreements.AgreementStatus.Active && x.InstalmentMethod == (int)clsAgreements.PaymentMethod.BankTransfer && x.FirstInstallmentDate <= DueDate && x.FinalInstallmentDate >= DueDate).ToList())
                 {
                     BankTransfers.Add(new BankTransferMailItem { LayById = item.LayById, AgreementNumber = item.AgreementNumber, DealerName = clsDealers.GetDealerName(item.DealerId), EFTDate = DueDate, InstAmount = (double)item.InstalmentAmount });
                 }
@@ -30,8 +30,6 @@ namespace FinDataLib
             List<DebitOrderMailItem> BOList = new List<DebitOrderMailItem>();
             using (FINDataContext db = new FINDataContext())
             {
-                List<BralatroInstallment> IntList = new List<BralatroInstallment>();
-
                 foreach (var item in db.BralatroInstallments.Where(x => x.InstDate >= DateFrom && x.InstDate <= DateTo && x.InstStatus != "INVALID" && x.InstStatus != "CANCELLED" && x.InstStatus != "TRACKING" && x.InstStatus != "UNKNOWN" && x.InstStatus != "INVALID" && x.InstStatus != "STOPPED").ToList())
                 {
                     try
@@ -82,7 +80,7 @@ namespace FinDataLib
                                 LayById = l.LayById,
                                 CustomerName = l.ClientUser.Title + " " + l.ClientUser.Initials + " " + l.ClientUser.LastName,
                                 EMail = l.ClientUser.EmailName,
-                                AllowStatement = l.TransSettled == true ? false : l.TransCancelled == true ? false : l.TransItemReleased == true ? false : l.LayByStatusId == 7 ? true : false
+                                AllowStatement = l.TransSettled == true ? false : l.TransCancelled == true ? false : l.TransItemReleased == true ? false : l.LayByStatusId == (int)clsAgreements.AgreementStatus.Active ? true : false
                             }).FirstOrDefault();
             }
 
