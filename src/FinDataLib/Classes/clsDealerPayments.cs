@@ -367,16 +367,16 @@ namespace FinDataLib.Classes
         }
 
         /// <summary>
-        /// Picks the dealer's agreements whose dealer amount is not yet paid and whose status id is
-        /// 7 or 13. The status text is built inside the final Select, where LINQ to SQL runs the
-        /// helper calls locally on each fetched row.
+        /// Picks the dealer's agreements whose dealer amount is not yet paid and whose status is
+        /// Active (7) or Released (13). The status text is built inside the final Select, where LINQ
+        /// to SQL runs the helper calls locally on each fetched row.
         /// </summary>
         public static async Task<List<AgreementsToRecon>> GetAgreementsToRecon(int DealerID)
         {
             List<AgreementsToRecon> Agreements = new List<AgreementsToRecon>();
             using (FINDataContext dc = new FINDataContext())
             {
-                Agreements = dc.LayByAgreementsOnlies.Where(x => x.DealerId == DealerID && x.DealerAmountPaid == false && (x.LayByStatusId == 7 || x.LayByStatusId == 13)).Select(x => new AgreementsToRecon
+                Agreements = dc.LayByAgreementsOnlies.Where(x => x.DealerId == DealerID && x.DealerAmountPaid == false && (x.LayByStatusId == (int)clsAgreements.AgreementStatus.Active || x.LayByStatusId == (int)clsAgreements.AgreementStatus.Released)).Select(x => new AgreementsToRecon
                 {
                     BankStatementID = 0,
                     ContractStatus = clsEnums.GetDescriptionName(clsEnums.GetEnumValue<clsAgreements.AgreementStatus>(x.LayByStatusId)),

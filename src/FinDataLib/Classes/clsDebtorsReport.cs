@@ -54,7 +54,6 @@ namespace FinDataLib.Classes
             debtorsReportRequest.ByUser = PubClass.UserName;
             debtorsReportRequest.ActiveOnly = ActiveOnly;
 
-            debtorsReportResponse = new GetDebtorsReportResponse();
             debtorsReportResponse = await DebtorsReport(debtorsReportRequest);
             if (debtorsReportResponse != null)
             {
@@ -71,10 +70,6 @@ namespace FinDataLib.Classes
         /// </summary>
         public static async Task<GetDebtorsReportResponse> DebtorsReport(GetDebtorsReportRequest request)
         {
-
-            GetDebtorsReportResponse debtorsReportResponse = new GetDebtorsReportResponse();
-
-
             return await RestService.RequestDeptorsReport(request);
         }
 
@@ -99,7 +94,6 @@ namespace FinDataLib.Classes
             debtorsReportRequest.DateTo = DateTo;
             debtorsReportRequest.ByUser = PubClass.UserName;
 
-            debtorsReportResponse = new GetDebtorsByDateReportResponse();
             debtorsReportResponse = await DebtorsByDateReport(debtorsReportRequest);
             if (debtorsReportResponse != null)
             {
@@ -115,10 +109,6 @@ namespace FinDataLib.Classes
         /// </summary>
         public static async Task<GetDebtorsByDateReportResponse> DebtorsByDateReport(GetDebtorsByDateReportRequest request)
         {
-
-            GetDebtorsByDateReportResponse debtorsReportResponse = new GetDebtorsByDateReportResponse();
-
-
             return await RestService.RequestDeptorsByDateReport(request);
         }
 
@@ -133,15 +123,13 @@ namespace FinDataLib.Classes
             LayBySettlement layBySettlement = new LayBySettlement();
             GetLayBySettlementResponse getLayBySettlementResponse = new GetLayBySettlementResponse();
             GetLayBySettlementRequest getLayBySettlementRequest = new GetLayBySettlementRequest();
-            using FINDataContext context = new FINDataContext();
-            LBConfig lBConfig = new LBConfig();
             string apiKey = "";
 
-            using FINDataContext context2 = new FINDataContext();
-            LBConfig lBConfig2 = new LBConfig();
+            using FINDataContext context = new FINDataContext();
+            LBConfig lBConfig = new LBConfig();
             // Reads the first LBConfigs row; if the table has no row, reading APIKey throws.
-            lBConfig2 = context2.LBConfigs.FirstOrDefault();
-            apiKey = lBConfig2.APIKey;
+            lBConfig = context.LBConfigs.FirstOrDefault();
+            apiKey = lBConfig.APIKey;
 
             getLayBySettlementRequest.ApiKey = apiKey;
             getLayBySettlementRequest.LayById = LayByID;
@@ -168,25 +156,24 @@ namespace FinDataLib.Classes
         {
             List<BranchStatsReport> branchStatsReports = new List<BranchStatsReport>();
 
-            GetBranchStatsRequest debtorsReportRequest = new GetBranchStatsRequest();
-            GetBranchStatsResponse debtorsReportResponse = new GetBranchStatsResponse();
+            GetBranchStatsRequest branchStatsRequest = new GetBranchStatsRequest();
+            GetBranchStatsResponse branchStatsResponse = new GetBranchStatsResponse();
 
             using FINDataContext context = new FINDataContext();
             LBConfig lBConfig = new LBConfig();
 
             lBConfig = context.LBConfigs.FirstOrDefault();
 
-            debtorsReportRequest.ApiKey = lBConfig.APIKey;
-            debtorsReportRequest.DateFrom = DateFrom;
-            debtorsReportRequest.DateTo = DateTo;
-            debtorsReportRequest.ByUser = PubClass.UserName;
+            branchStatsRequest.ApiKey = lBConfig.APIKey;
+            branchStatsRequest.DateFrom = DateFrom;
+            branchStatsRequest.DateTo = DateTo;
+            branchStatsRequest.ByUser = PubClass.UserName;
 
 
-            debtorsReportResponse = new GetBranchStatsResponse();
-            debtorsReportResponse = await BranchReport(debtorsReportRequest);
-            if (debtorsReportResponse != null)
+            branchStatsResponse = await BranchReport(branchStatsRequest);
+            if (branchStatsResponse != null)
             {
-                branchStatsReports = debtorsReportResponse.branchStatsReports;
+                branchStatsReports = branchStatsResponse.branchStatsReports;
 
             }
             return branchStatsReports;
@@ -197,10 +184,6 @@ namespace FinDataLib.Classes
         /// </summary>
         public static async Task<GetBranchStatsResponse> BranchReport(GetBranchStatsRequest request)
         {
-
-            GetBranchStatsResponse debtorsReportResponse = new GetBranchStatsResponse();
-
-
             return await RestService.RequestBranchReport(request);
         }
 
@@ -230,7 +213,6 @@ namespace FinDataLib.Classes
             debtorsReportRequest.ByUser = PubClass.UserName;
             debtorsReportRequest.ActiveOnly = true;
 
-            debtorsReportResponse = new GetAgedDebtorsReportResponse();
             debtorsReportResponse = await AgedDebtorsReport(debtorsReportRequest);
             if (debtorsReportResponse != null)
             {
@@ -248,10 +230,6 @@ namespace FinDataLib.Classes
         /// </summary>
         public static async Task<GetAgedDebtorsReportResponse> AgedDebtorsReport(GetAgedDebtorsReportRequest request)
         {
-
-            GetAgedDebtorsReportResponse debtorsReportResponse = new GetAgedDebtorsReportResponse();
-
-
             return await RestService.RequestAgedDeptorsReport(request);
         }
 
