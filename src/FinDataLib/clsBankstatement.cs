@@ -26,18 +26,9 @@ namespace FinDataLib
         {
             using (var context = new FINDataContext())
             {
-                try
-                {
-                 DevExpress.Data.CurrencyDataController.DisableThreadingProblemsDetection = true;
-                    context.BankStatements.InsertOnSubmit(BS);
-                    context.SubmitChanges();
-                }
-                catch (Exception)
-                {
-
-                    // Any failure during the insert reaches the caller.
-                    throw;
-                }
+                DevExpress.Data.CurrencyDataController.DisableThreadingProblemsDetection = true;
+                context.BankStatements.InsertOnSubmit(BS);
+                context.SubmitChanges();
 
 
             }

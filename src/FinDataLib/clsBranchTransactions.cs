@@ -368,43 +368,35 @@ namespace FinDataLib
         /// </summary>
         public static void InsertCustJournal(int DealerId, string CustomerNumber, DateTime JournalDate, string JournalDesc, string Reference, double Amount, string RefInv, string Reason, double IntAmount, string User, bool CreatedByUser)
         {
-            try
+            bool ServerPortIsAvailable = false;
+            using (MELVINIXDataContext db = new MELVINIXDataContext(GetConnectionString(DealerId, out ServerPortIsAvailable)))
             {
 
-                bool ServerPortIsAvailable = false;
-                using (MELVINIXDataContext db = new MELVINIXDataContext(GetConnectionString(DealerId, out ServerPortIsAvailable)))
+
+                // The duplicate test opens its own branch connection, resolving and checking
+                // the port again. The journal date is compared too, so posting the same
+                // values again with another date adds a journal.
+                if (!IsCustomerJournal(DealerId, CustomerNumber, Reference, Amount, RefInv, JournalDesc, JournalDate))
                 {
-
-
-                    // The duplicate test opens its own branch connection, resolving and checking
-                    // the port again. The journal date is compared too, so posting the same
-                    // values again with another date adds a journal.
-                    if (!IsCustomerJournal(DealerId, CustomerNumber, Reference, Amount, RefInv, JournalDesc, JournalDate))
-                    {
-                        Journal Ajournal = new Journal();
-                        Ajournal.Amount = Amount;
-                        Ajournal.Client = CustomerNumber;
-                        Ajournal.IntAmount = IntAmount;
-                        Ajournal.JournalDate = JournalDate;
-                        Ajournal.JournalDesc = JournalDesc;
-                        Ajournal.Reason = Reason;
-                        Ajournal.Reference = Reference;
-                        Ajournal.RefInv = RefInv;
-                        Ajournal.Balance = 0;
-                        Ajournal.Posted = true;
-                        Ajournal.ByUser = User;
-                        Ajournal.CreatedByUser = CreatedByUser;
-                        db.Journals.InsertOnSubmit(Ajournal);
-                        db.SubmitChanges();
-                    }
-
-
-
+                    Journal Ajournal = new Journal();
+                    Ajournal.Amount = Amount;
+                    Ajournal.Client = CustomerNumber;
+                    Ajournal.IntAmount = IntAmount;
+                    Ajournal.JournalDate = JournalDate;
+                    Ajournal.JournalDesc = JournalDesc;
+                    Ajournal.Reason = Reason;
+                    Ajournal.Reference = Reference;
+                    Ajournal.RefInv = RefInv;
+                    Ajournal.Balance = 0;
+                    Ajournal.Posted = true;
+                    Ajournal.ByUser = User;
+                    Ajournal.CreatedByUser = CreatedByUser;
+                    db.Journals.InsertOnSubmit(Ajournal);
+                    db.SubmitChanges();
                 }
-            }
-            catch (Exception)
-            {
-                throw;
+
+
+
             }
         }
 
@@ -478,23 +470,13 @@ namespace FinDataLib
         {
             InventorySerialNumber IDETO;
             IDETO = new InventorySerialNumber();
-            try
+            bool ServerPortIsAvailable = false;
+            using (MELVINIXDataContext FER = new MELVINIXDataContext(GetConnectionString(DealerID, out ServerPortIsAvailable)))
             {
-                bool ServerPortIsAvailable = false;
-                using (MELVINIXDataContext FER = new MELVINIXDataContext(GetConnectionString(DealerID, out ServerPortIsAvailable)))
-                {
-                    InvoiceSerial IDET = new InvoiceSerial();
-                    IDET = FER.InvoiceSerials.Where(x => x.InvoiceNumber == InvoiceNumber && x.SerialNumber.ToUpper() == SerialNumber.ToUpper()).FirstOrDefault();
-                    if(IDET != null)
-                        IDETO = IDET.InventorySerialNumbers.FirstOrDefault(); 
-                 
-                }
-
-               
-            }
-            catch (Exception)
-            {
-                throw;
+                InvoiceSerial IDET = new InvoiceSerial();
+                IDET = FER.InvoiceSerials.Where(x => x.InvoiceNumber == InvoiceNumber && x.SerialNumber.ToUpper() == SerialNumber.ToUpper()).FirstOrDefault();
+                if(IDET != null)
+                    IDETO = IDET.InventorySerialNumbers.FirstOrDefault(); 
             }
             return IDETO;
         }

@@ -693,11 +693,9 @@ namespace FinDataLib.Classes
                     {
                         // PaymentDate.Date drops the time of day before comparing with
                         // TransactionDate.
-                        if (dc.BankStatements.Any(x => x.TransactionDate == PaymentDate.Date && x.Debit == dealerJournal.Credit && x.Mapped == false))
-                        {
-                            ID = dc.BankStatements.Where(x => x.TransactionDate == PaymentDate.Date && x.Debit == dealerJournal.Credit && x.Mapped == false).Select(x => x.ID).First();
+                        ID = dc.BankStatements.Where(x => x.TransactionDate == PaymentDate.Date && x.Debit == dealerJournal.Credit && x.Mapped == false).Select(x => x.ID).FirstOrDefault();
+                        if (ID != 0)
                             dc.ExecuteCommand("UPDATE BankStatement set Mapped = 1 WHERE ID = {0}", ID);
-                        }
                     }
                     DealerJournal dealerJournalB = new DealerJournal();
                     dealerJournalB = dc.DealerJournals.Where(x => x.LayByID == LayById && x.JournalType == "LB Dealer Payment").FirstOrDefault();
